@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace Stat.Gather.BLL
+{
+    public partial class Province
+    {
+    }
+}

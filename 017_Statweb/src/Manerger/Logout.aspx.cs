@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using Stat.Security;
+using Stat.Plugin;
+
+namespace Stat.web.Manerger
+{
+    public partial class Logout : System.Web.UI.Page
+    {
+        ISecurity security = DataFatory.CreateSecurity();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            security.LogOut();
+            Common.Alert_Top("成功退出！", "../");
+        }
+    }
+}

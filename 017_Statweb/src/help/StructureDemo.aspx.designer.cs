@@ -1,0 +1,9 @@
+namespace Stat.web.help
+{
+    public partial class StructureDemo
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::web.Control.ccHead ccHead1;
+        protected global::web.Control.ccFoot ccFoot1;
+    }
+}
