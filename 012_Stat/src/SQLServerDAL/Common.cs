@@ -72,5 +72,39 @@ namespace Stat.SQLServerDAL
             return param;
         }
         #endregion
+
+        #region 统计日期
+        /// <summary>
+        /// 获取统计表最后统计的日期（vDate 最大值），没有记录时为空串
+        /// </summary>
+        public string GetViewLastVdate(string strTableName)
+        {
+            object value = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringMaster, CommandType.Text, "SELECT MAX(vDate) FROM [" + strTableName + "]");
+            if (value == null || value == DBNull.Value)
+                return string.Empty;
+            return Convert.ToDateTime(value).ToShortDateString();
+        }
+
+        /// <summary>
+        /// 获取当前采集库最早的访问日期（最早的 View_年_月_日 表），没有时为空串
+        /// </summary>
+        public string GetViewFistVdate()
+        {
+            DataTable table = SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringCurrentGather, CommandType.Text, "SELECT name FROM SysObjects WHERE name LIKE 'View_%'");
+            DateTime first = DateTime.MaxValue;
+            foreach (DataRow row in table.Rows)
+            {
+                string[] parts = Convert.ToString(row[0]).Split('_');
+                int y, m, d;
+                if (parts.Length == 4 && parts[0] == "View" && int.TryParse(parts[1], out y) && int.TryParse(parts[2], out m) && int.TryParse(parts[3], out d))
+                {
+                    DateTime day = new DateTime(y, m, d);
+                    if (day < first)
+                        first = day;
+                }
+            }
+            return first == DateTime.MaxValue ? string.Empty : first.ToShortDateString();
+        }
+        #endregion
     }
 }

@@ -21,7 +21,7 @@ namespace Stat.SQLServerDAL
 		/// </summary>
         /// <param name="model"></param>
 		/// <returns></returns>
-        public List<StatItem> GetList(StatInfo model)
+        public List<Model.StatItem> GetList(StatInfo model)
         {
             // Summary rows come from the shared ViewColorDepth table through the common report
             // path; the model's TableName and Cells are overwritten.

@@ -20,7 +20,7 @@ namespace Stat.SQLServerDAL
         private const string PARM_Domain = "@Domain";
         private const string PARM_TABLENAME = "@TableName";
         #endregion
-        public List<StatItem> GetList(StatInfo model)
+        public List<Model.StatItem> GetList(StatInfo model)
         {
             model.TableName = "ViewDomain";
             model.Cells = "Domain,pvCount,ipCount,uvCount,nuvCount,timCount,otimCount,vYear,vMonth,vDay";

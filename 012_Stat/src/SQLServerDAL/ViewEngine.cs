@@ -28,7 +28,7 @@ namespace Stat.SQLServerDAL
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        public List<StatItem> GetList(StatInfo model)
+        public List<Model.StatItem> GetList(StatInfo model)
         {
             // Overwrites the caller's Cells and flags on the passed model; the model is mutated,
             // not copied, so the caller sees these values afterwards.
@@ -75,7 +75,7 @@ namespace Stat.SQLServerDAL
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
-        private List<ViewClick> Exact_Key(StatInfo model)
+        private List<Model.ViewClick> Exact_Key(StatInfo model)
         {
             SqlParameter[] parameters = SetParmeters(model);   //设置参数
             return CommonParmeters.ViewItemParmeters.GetList(SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringGather(model.GatherID), CommandType.StoredProcedure, "Stat_ViewClickLoadEngineByWebid", parameters));
@@ -150,7 +150,7 @@ namespace Stat.SQLServerDAL
         /// <param name="pageInfo"></param>
         /// <param name="searchInfo"></param>
         /// <returns></returns>
-        public List<ViewClick> GetDetailFromGether(ref PageInfo pageInfo, SearchInfo searchInfo)
+        public List<Model.ViewClick> GetDetailFromGether(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             string tablename = "View_" + searchInfo.StartTime.Year + "_" + searchInfo.StartTime.Month + "_" + searchInfo.StartTime.Day;
             string filter = string.Empty;
@@ -177,7 +177,7 @@ namespace Stat.SQLServerDAL
         /// <param name="pageInfo"></param>
         /// <param name="searchInfo"></param>
         /// <returns></returns>
-        public List<ViewClick> GetDetailFromMaster(ref PageInfo pageInfo, SearchInfo searchInfo)
+        public List<Model.ViewClick> GetDetailFromMaster(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             // One table per year taken from StartTime, so a span crossing into the next year reads
             // only the start year's table.

@@ -13,7 +13,7 @@ namespace Stat.SQLServerDAL
     {
         #region IViewOnClickPageIndex 成员
 
-        public List<ViewClick> GetList(ref PageInfo pageInfo, SearchInfo searchInfo)
+        public List<Model.ViewClick> GetList(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             // One table per day named after StartTime, so only that day is searched; for example,
             // 2013-05-07 gives "View_2013_5_7", without zero padding.
@@ -105,7 +105,7 @@ namespace Stat.SQLServerDAL
                 myDataSet.Sort = "Mac asc,ViewTime asc";
                 dt = myDataSet.ToTable();
             }
-            List<ViewClick> results = GetList(dt);
+            List<Model.ViewClick> results = GetList(dt);
             return results;
         }
 
@@ -117,9 +117,9 @@ namespace Stat.SQLServerDAL
         /// </summary>
         /// <param name="table"></param>
         /// <returns></returns>
-        internal static List<ViewClick> GetList(DataTable table)
+        internal static List<Model.ViewClick> GetList(DataTable table)
         {
-            List<ViewClick> list = new List<ViewClick>();
+            List<Model.ViewClick> list = new List<Model.ViewClick>();
 
             if (table != null)
             {
@@ -137,9 +137,9 @@ namespace Stat.SQLServerDAL
         /// </summary>
         /// <param name="dr">DataRow</param>
         /// <returns>访问实体对象</returns>		
-        private static ViewClick GetModel(DataRow dr)
+        private static Model.ViewClick GetModel(DataRow dr)
         {
-            ViewClick model = new ViewClick();
+            Model.ViewClick model = new Model.ViewClick();
 
             // Only the paged columns are present, so most fields stay at their defaults; the
             // presence checks prevent exceptions.

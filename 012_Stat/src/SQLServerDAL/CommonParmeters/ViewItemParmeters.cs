@@ -22,9 +22,9 @@ namespace Stat.SQLServerDAL.CommonParmeters
         /// <summary>
         /// Null table gives an empty list. Row order is kept.
         /// </summary>
-        internal static List<ViewClick> GetList(DataTable table)
+        internal static List<Stat.Model.ViewClick> GetList(DataTable table)
         {
-            List<ViewClick> list = new List<ViewClick>();
+            List<Stat.Model.ViewClick> list = new List<Stat.Model.ViewClick>();
             if (table != null)
             {
                 for (int i = 0; i < table.Rows.Count; i++)
@@ -41,9 +41,9 @@ namespace Stat.SQLServerDAL.CommonParmeters
         /// </summary>
         /// <param name="dr"></param>
         /// <returns></returns>
-        private static ViewClick GetModel(DataRow dr)
+        private static Stat.Model.ViewClick GetModel(DataRow dr)
         {
-            ViewClick Model = new ViewClick();
+            Stat.Model.ViewClick Model = new Stat.Model.ViewClick();
 
             if (dr.Table.Columns.Contains("id") && !Convert.IsDBNull(dr["id"]))
             { Model.id = Convert.ToInt64(dr["id"]); }

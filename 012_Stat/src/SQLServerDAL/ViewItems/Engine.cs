@@ -10,7 +10,7 @@ namespace Stat.SQLServerDAL.ViewItems
         /// A null list gives an empty result; each ViewClick maps to exactly one item in the same
         /// order.
         /// </summary>
-        public static List<ViewItem_Engine> GetList(List<ViewClick> table)
+        public static List<ViewItem_Engine> GetList(List<Model.ViewClick> table)
         {
             List<ViewItem_Engine> strings = new List<ViewItem_Engine>();
             if (table != null)
@@ -23,7 +23,7 @@ namespace Stat.SQLServerDAL.ViewItems
             return strings;
         }
 
-        private static ViewItem_Engine GetModel(ViewClick item)
+        private static ViewItem_Engine GetModel(Model.ViewClick item)
         {
             ViewItem_Engine m = new ViewItem_Engine();
             // Convert.ToInt32 throws when id does not fit in an int or is not a number.
