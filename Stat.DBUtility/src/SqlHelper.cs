@@ -72,24 +72,11 @@ namespace Stat.DBUtility
         }
 
         /// <summary>
-        /// 执行查询，返回 SqlDataReader（关闭读取器时关闭连接）
+        /// 执行查询，返回第一个结果集的读取器（结果已读入内存、连接已关闭，调用方不必关闭读取器）
         /// </summary>
-        public static SqlDataReader ExecuteReader(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
+        public static IDataReader ExecuteReader(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            SqlConnection conn = new SqlConnection(connectionString);
-            try
-            {
-                conn.Open();
-                SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-                cmd.Parameters.Clear();
-                return rdr;
-            }
-            catch
-            {
-                conn.Close();
-                throw;
-            }
+            return ExecuteDataTable(connectionString, cmdType, cmdText, commandParameters).CreateDataReader();
         }
 
         /// <summary>
