@@ -37,23 +37,30 @@ namespace Stat.DBUtility
         }
 
         /// <summary>
-        /// 准备命令
+        /// 打开连接、准备命令并执行，执行后关闭连接
         /// </summary>
-        private static SqlCommand PrepareCommand(SqlConnection conn, CommandType cmdType, string cmdText, SqlParameter[] cmdParms)
+        private static T Execute<T>(string connectionString, CommandType cmdType, string cmdText, SqlParameter[] cmdParms, Func<SqlCommand, T> run)
         {
-            SqlCommand cmd = new SqlCommand(cmdText, conn);
-            cmd.CommandType = cmdType;
-            if (cmdParms != null)
+            using (SqlConnection conn = new SqlConnection(connectionString))
             {
-                foreach (SqlParameter parm in cmdParms)
+                conn.Open();
+                SqlCommand cmd = new SqlCommand(cmdText, conn);
+                cmd.CommandType = cmdType;
+                if (cmdParms != null)
                 {
-                    if (parm != null)
+                    foreach (SqlParameter parm in cmdParms)
                     {
-                        cmd.Parameters.Add(parm);
+                        if (parm != null)
+                        {
+                            cmd.Parameters.Add(parm);
+                        }
                     }
                 }
+                T val = run(cmd);
+                // 参数可再用于别的命令
+                cmd.Parameters.Clear();
+                return val;
             }
-            return cmd;
         }
 
         /// <summary>
@@ -61,14 +68,7 @@ namespace Stat.DBUtility
         /// </summary>
         public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            {
-                conn.Open();
-                SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                int val = cmd.ExecuteNonQuery();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Execute(connectionString, cmdType, cmdText, commandParameters, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -84,15 +84,12 @@ namespace Stat.DBUtility
         /// </summary>
         public static DataTable ExecuteDataTable(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
+            return Execute(connectionString, cmdType, cmdText, commandParameters, cmd =>
             {
-                conn.Open();
-                SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
                 DataTable table = new DataTable();
                 new SqlDataAdapter(cmd).Fill(table);
-                cmd.Parameters.Clear();
                 return table;
-            }
+            });
         }
 
         /// <summary>
@@ -100,14 +97,7 @@ namespace Stat.DBUtility
         /// </summary>
         public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            {
-                conn.Open();
-                SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                object val = cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Execute(connectionString, cmdType, cmdText, commandParameters, cmd => cmd.ExecuteScalar());
         }
 
         /// <summary>

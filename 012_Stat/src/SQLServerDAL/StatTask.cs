@@ -54,25 +54,8 @@ namespace Stat.SQLServerDAL
         /// <param name="type">类型：0为int（ID），1为string（Name）</param>
         public bool SaveData_Item(List<Model.StatItem> list, string tableName, string cellName, int type, int webid, int year, int month, int day)
         {
-            if (list == null || list.Count == 0)
-            {
-                return true;
-            }
-            string table = "[" + tableName + "_" + year + "]";
-            DeleteDay(table, webid, year, month, day);
-            bool result = true;
-            foreach (Model.StatItem item in list)
-            {
-                SqlParameter[] parms = GetDayParmeters(webid, year, month, day,
-                    new SqlParameter("@Item", type == 0 ? (object)item.ID : (object)(item.Name ?? "")),
-                    new SqlParameter("@pvCount", item.PvCount), new SqlParameter("@ipCount", item.IpCount), new SqlParameter("@uvCount", item.UvCount),
-                    new SqlParameter("@vDate", new DateTime(year, month, day)));
-                int i = SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringMaster, CommandType.Text,
-                    "INSERT INTO " + table + " (webid,[" + cellName + "],pvCount,ipCount,uvCount,vYear,vMonth,vDay,vDate) VALUES (@Webid,@Item,@pvCount,@ipCount,@uvCount,@vYear,@vMonth,@vDay,@vDate)", parms);
-                if (i <= 0)
-                    result = false;
-            }
-            return result;
+            return SaveItems("[" + tableName + "_" + year + "]", "[" + cellName + "]", "@Item", webid, new DateTime(year, month, day), list,
+                item => new SqlParameter[] { new SqlParameter("@Item", type == 0 ? (object)item.ID : (object)(item.Name ?? "")) });
         }
 
         /// <summary>
@@ -80,22 +63,31 @@ namespace Stat.SQLServerDAL
         /// </summary>
         public bool SaveData_Engine(IList<Model.StatItem> list, Model.StatInfo model)
         {
+            return SaveItems("[Stat_ViewEngine_" + model.StartTime.Year + "]", "Soid,soKeyWord", "@Soid,@soKeyWord", model.WebID, model.StartTime, list,
+                item => new SqlParameter[] { new SqlParameter("@Soid", item.EngineID), new SqlParameter("@soKeyWord", item.EngineKeyword ?? "") });
+        }
+
+        /// <summary>
+        /// 先删除网站当日的记录，再逐项插入（webid、项目列、pv、ip、uv、年、月、日、vDate）；全部插入成功返回 true
+        /// </summary>
+        private static bool SaveItems(string table, string itemColumns, string itemValues, int webid, DateTime vDate, IList<Model.StatItem> list, Func<Model.StatItem, SqlParameter[]> itemParms)
+        {
             if (list == null || list.Count == 0)
             {
                 return true;
             }
-            int year = model.StartTime.Year, month = model.StartTime.Month, day = model.StartTime.Day;
-            string table = "[Stat_ViewEngine_" + year + "]";
-            DeleteDay(table, model.WebID, year, month, day);
+            DeleteDay(table, webid, vDate.Year, vDate.Month, vDate.Day);
             bool result = true;
             foreach (Model.StatItem item in list)
             {
-                SqlParameter[] parms = GetDayParmeters(model.WebID, year, month, day,
-                    new SqlParameter("@Soid", item.EngineID), new SqlParameter("@soKeyWord", item.EngineKeyword ?? ""),
-                    new SqlParameter("@pvCount", item.PvCount), new SqlParameter("@ipCount", item.IpCount), new SqlParameter("@uvCount", item.UvCount),
-                    new SqlParameter("@vDate", model.StartTime));
+                List<SqlParameter> parms = new List<SqlParameter>(itemParms(item));
+                parms.Add(new SqlParameter("@pvCount", item.PvCount));
+                parms.Add(new SqlParameter("@ipCount", item.IpCount));
+                parms.Add(new SqlParameter("@uvCount", item.UvCount));
+                parms.Add(new SqlParameter("@vDate", vDate));
                 int i = SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringMaster, CommandType.Text,
-                    "INSERT INTO " + table + " (webid,Soid,soKeyWord,pvCount,ipCount,uvCount,vYear,vMonth,vDay,vDate) VALUES (@Webid,@Soid,@soKeyWord,@pvCount,@ipCount,@uvCount,@vYear,@vMonth,@vDay,@vDate)", parms);
+                    "INSERT INTO " + table + " (webid," + itemColumns + ",pvCount,ipCount,uvCount,vYear,vMonth,vDay,vDate) VALUES (@Webid," + itemValues + ",@pvCount,@ipCount,@uvCount,@vYear,@vMonth,@vDay,@vDate)",
+                    GetDayParmeters(webid, vDate.Year, vDate.Month, vDate.Day, parms.ToArray()));
                 if (i <= 0)
                     result = false;
             }
