@@ -96,7 +96,7 @@ namespace Stat.SQLServerDAL
             {
                 string[] parts = Convert.ToString(row[0]).Split('_');
                 int y, m, d;
-                if (parts.Length == 4 && parts[0] == "View" && int.TryParse(parts[1], out y) && int.TryParse(parts[2], out m) && int.TryParse(parts[3], out d))
+                if (parts.Length == 4 && string.Equals(parts[0], "View", StringComparison.OrdinalIgnoreCase) && int.TryParse(parts[1], out y) && int.TryParse(parts[2], out m) && int.TryParse(parts[3], out d))
                 {
                     DateTime day = new DateTime(y, m, d);
                     if (day < first)

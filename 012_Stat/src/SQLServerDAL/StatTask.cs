@@ -59,11 +59,11 @@ namespace Stat.SQLServerDAL
         }
 
         /// <summary>
-        /// 保存搜索引擎关键字统计结果（Stat_ViewEngine_年）
+        /// 保存搜索引擎关键字统计结果（Stat_ViewEngine，与 Stat_ViewEngineLoadAllByWebid 读的表相同）
         /// </summary>
         public bool SaveData_Engine(IList<Model.StatItem> list, Model.StatInfo model)
         {
-            return SaveItems("[Stat_ViewEngine_" + model.StartTime.Year + "]", "Soid,soKeyWord", "@Soid,@soKeyWord", model.WebID, model.StartTime, list,
+            return SaveItems("[Stat_ViewEngine]", "Soid,soKeyWord", "@Soid,@soKeyWord", model.WebID, model.StartTime, list,
                 item => new SqlParameter[] { new SqlParameter("@Soid", item.EngineID), new SqlParameter("@soKeyWord", item.EngineKeyword ?? "") });
         }
 
@@ -107,8 +107,10 @@ namespace Stat.SQLServerDAL
             string table = "[Stat_ViewDay_" + year + "]";
             DeleteDay(table, model.WebID, year, month, day);
             SqlParameter[] parms = GetDayParmeters(model.WebID, year, month, day, GetCountParmeters(list[0]));
+            Array.Resize(ref parms, parms.Length + 1);
+            parms[parms.Length - 1] = new SqlParameter("@vDate", new DateTime(year, month, day));
             return SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringMaster, CommandType.Text,
-                "INSERT INTO " + table + " (webid,pvCount,ipCount,cusCount,newCount,timCount,otimCount,vYear,vMonth,vDay) VALUES (@Webid,@pvCount,@ipCount,@cusCount,@newCount,@timCount,@otimCount,@vYear,@vMonth,@vDay)", parms) > 0;
+                "INSERT INTO " + table + " (webid,pvCount,ipCount,cusCount,newCount,timCount,otimCount,vYear,vMonth,vDay,vDate) VALUES (@Webid,@pvCount,@ipCount,@cusCount,@newCount,@timCount,@otimCount,@vYear,@vMonth,@vDay,@vDate)", parms) > 0;
         }
 
         /// <summary>
