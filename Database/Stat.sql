@@ -209,7 +209,7 @@ CREATE TABLE IF NOT EXISTS Stat_ViewEngine (
     vYear INT NOT NULL DEFAULT 0,
     vMonth INT NOT NULL DEFAULT 0,
     vDay INT NOT NULL DEFAULT 0,
-    vDate DATETIME NULL,
+    vDate DATETIME NULL DEFAULT (STR_TO_DATE(CONCAT_WS('-', vYear, vMonth, vDay), '%Y-%c-%e')),
     KEY IX_Stat_ViewEngine_Webid (Webid, vDate)
 ) DEFAULT CHARSET = utf8mb4;
 
@@ -325,6 +325,12 @@ END$$
 -- 按年的统计表（今年和明年在装载时建立；以后每年由 Stat_CreateYearTables 建立）
 -- ---------------------------------------------------------------------------------------------
 
+-- 日期列 vDate：写入时没给就由 vYear、vMonth、vDay 得出
+CREATE OR REPLACE FUNCTION Stat_SqlVDate() RETURNS TEXT DETERMINISTIC
+BEGIN
+    RETURN 'vDate DATETIME NULL DEFAULT (STR_TO_DATE(CONCAT_WS(''-'', vYear, vMonth, vDay), ''%Y-%c-%e''))';
+END$$
+
 -- 一个项目的年表：Stat_<项目>_<年>，项目列 keyName（keyType 为 INT 或 VARCHAR）
 CREATE OR REPLACE PROCEDURE Stat_CreateItemTable(IN item VARCHAR(50), IN keyName VARCHAR(50), IN keyType VARCHAR(20), IN y INT)
 BEGIN
@@ -333,8 +339,9 @@ BEGIN
         '`', keyName, '` ', IF(keyType = 'INT', 'INT NULL', 'VARCHAR(1000) NULL'), ', ',
         'pvCount INT NOT NULL DEFAULT 0, ipCount INT NOT NULL DEFAULT 0, uvCount INT NOT NULL DEFAULT 0, ',
         'nuvCount INT NOT NULL DEFAULT 0, timCount INT NOT NULL DEFAULT 0, otimCount INT NOT NULL DEFAULT 0, ',
-        'vYear INT NOT NULL DEFAULT 0, vMonth INT NOT NULL DEFAULT 0, vDay INT NOT NULL DEFAULT 0, vDate DATETIME NULL, ',
+        'vYear INT NOT NULL DEFAULT 0, vMonth INT NOT NULL DEFAULT 0, vDay INT NOT NULL DEFAULT 0, ', Stat_SqlVDate(), ', ',
         'KEY IX_Webid_vDate (Webid, vDate)) DEFAULT CHARSET = utf8mb4'));
+    CALL Stat_SqlExec(CONCAT('ALTER TABLE `Stat_', item, '_', y, '` MODIFY ', Stat_SqlVDate()));
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_CreateYearTables(IN y INT)
@@ -344,9 +351,10 @@ BEGIN
         'pvCount INT NOT NULL DEFAULT 0, ipCount INT NOT NULL DEFAULT 0, cusCount INT NOT NULL DEFAULT 0, ',
         'newCount INT NOT NULL DEFAULT 0, timCount INT NOT NULL DEFAULT 0, otimCount INT NOT NULL DEFAULT 0, ',
         'vYear INT NOT NULL DEFAULT 0, vMonth TINYINT UNSIGNED NOT NULL DEFAULT 0, vDay INT NOT NULL DEFAULT 0, ',
-        'vWeek INT NOT NULL DEFAULT 0, vWeekday TINYINT UNSIGNED NOT NULL DEFAULT 0, vDate DATETIME NULL, ',
+        'vWeek INT NOT NULL DEFAULT 0, vWeekday TINYINT UNSIGNED NOT NULL DEFAULT 0, ', Stat_SqlVDate(), ', ',
         'IsWeek INT NOT NULL DEFAULT 0, IsWeekDay INT NOT NULL DEFAULT 0, IsMonth INT NOT NULL DEFAULT 0, IsYear INT NOT NULL DEFAULT 0, ',
         'KEY IX_Webid_vDate (Webid, vDate), KEY IX_vDate (vDate)) DEFAULT CHARSET = utf8mb4'));
+    CALL Stat_SqlExec(CONCAT('ALTER TABLE `Stat_ViewDay_', y, '` MODIFY ', Stat_SqlVDate()));
     CALL Stat_SqlExec(CONCAT('CREATE TABLE IF NOT EXISTS `Stat_ViewHour_', y, '` (',
         'id INT AUTO_INCREMENT PRIMARY KEY, Webid INT NOT NULL DEFAULT 0, ',
         'pvCount INT NOT NULL DEFAULT 0, ipCount INT NOT NULL DEFAULT 0, cusCount INT NOT NULL DEFAULT 0, ',
@@ -380,6 +388,7 @@ END$$
 
 DELIMITER ;
 
+ALTER TABLE Stat_ViewEngine MODIFY vDate DATETIME NULL DEFAULT (STR_TO_DATE(CONCAT_WS('-', vYear, vMonth, vDay), '%Y-%c-%e'));
 CALL Stat_CreateYearTables(YEAR(NOW()));
 CALL Stat_CreateYearTables(YEAR(NOW()) + 1);
 
@@ -418,35 +427,6 @@ END$$
 CREATE OR REPLACE PROCEDURE Stat_ADLoadByPosit(IN Posit INT)
 BEGIN
     SELECT a.ID, a.Title, a.Code, a.State, a.Posit FROM Stat_AD a WHERE a.Posit = Posit ORDER BY a.ID DESC;
-END$$
-
--- ---------------------------------------------------------------------------------------------
--- 公司信息 Stat_Company*
--- ---------------------------------------------------------------------------------------------
-
-CREATE OR REPLACE PROCEDURE Stat_CompanyInsert(IN ID INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT,
-    IN Source MEDIUMTEXT, IN IsPass INT, IN IsTop INT)
-BEGIN
-    INSERT INTO Stat_Company (title, Author, content, Source, IsPass, IsTop, AddTime)
-    VALUES (title, Author, content, Source, IFNULL(IsPass, 0), IFNULL(IsTop, 0), NOW());
-END$$
-
-CREATE OR REPLACE PROCEDURE Stat_CompanyUpdate(IN ID INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT,
-    IN Source MEDIUMTEXT, IN IsPass INT, IN IsTop INT)
-BEGIN
-    UPDATE Stat_Company c SET c.title = title, c.Author = Author, c.content = content, c.Source = Source,
-        c.IsPass = IFNULL(IsPass, 0), c.IsTop = IFNULL(IsTop, 0)
-    WHERE c.ID = ID;
-END$$
-
-CREATE OR REPLACE PROCEDURE Stat_CompanyDelete(IN ID INT)
-BEGIN
-    DELETE c FROM Stat_Company c WHERE c.ID = ID;
-END$$
-
-CREATE OR REPLACE PROCEDURE Stat_CompanyLoadAll()
-BEGIN
-    SELECT c.ID, c.title, c.Author, c.content, c.Source, c.IsPass, c.IsTop, c.AddTime FROM Stat_Company c ORDER BY c.ID;
 END$$
 
 -- ---------------------------------------------------------------------------------------------
@@ -565,184 +545,215 @@ BEGIN
 END$$
 
 -- ---------------------------------------------------------------------------------------------
+-- 用户反馈、网站导航、新闻、公告、公司信息：同一结构的表，共用下面两个过程
+-- ---------------------------------------------------------------------------------------------
+
+-- 新增（Insert）、修改（Update）、删除（Delete）表 tbl 中的一行
+CREATE OR REPLACE PROCEDURE Stat_MsgSave(IN tbl VARCHAR(50), IN action VARCHAR(10), IN id INT, IN title MEDIUMTEXT,
+    IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT, IN IsPass INT, IN IsTop INT)
+BEGIN
+    SET @p_id = id, @p_title = IFNULL(title, ''), @p_author = IFNULL(Author, ''), @p_content = content,
+        @p_source = IFNULL(Source, ''), @p_ispass = IFNULL(IsPass, 0), @p_istop = IFNULL(IsTop, 0);
+    CALL Stat_SqlExec(CASE action
+        WHEN 'Insert' THEN CONCAT('INSERT INTO ', tbl, ' (title, Author, content, Source, IsPass, IsTop, AddTime) ',
+                                  'VALUES (@p_title, @p_author, @p_content, @p_source, @p_ispass, @p_istop, NOW())')
+        WHEN 'Update' THEN CONCAT('UPDATE ', tbl, ' SET title = @p_title, Author = @p_author, content = @p_content, ',
+                                  'Source = @p_source, IsPass = @p_ispass, IsTop = @p_istop WHERE ID = @p_id')
+        ELSE CONCAT('DELETE FROM ', tbl, ' WHERE ID = @p_id') END);
+END$$
+
+-- 表 tbl 中 col（ID、IsPass、IsTop，为空时全部）等于 val 的行，按 orderBy 排列，最多 num 行（为空时不限）
+CREATE OR REPLACE PROCEDURE Stat_MsgLoad(IN tbl VARCHAR(50), IN col VARCHAR(20), IN val INT, IN orderBy VARCHAR(100), IN num INT)
+BEGIN
+    SET @p_val = val;
+    CALL Stat_SqlExec(CONCAT('SELECT ID, title, Author, content, Source, IsPass, IsTop, AddTime FROM ', tbl,
+        IFNULL(CONCAT(' WHERE ', col, ' = @p_val'), ''), ' ORDER BY ', orderBy,
+        IFNULL(CONCAT(' LIMIT ', num), '')));
+END$$
+
+-- ---------------------------------------------------------------------------------------------
 -- 用户反馈 Stat_Message*
 -- ---------------------------------------------------------------------------------------------
 
-CREATE OR REPLACE PROCEDURE Stat_MessageInsert(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_MessageInsert(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    INSERT INTO Stat_Message (title, Author, content, Source, IsPass, IsTop, AddTime)
-    VALUES (IFNULL(title, ''), IFNULL(Author, ''), content, IFNULL(Source, ''), IFNULL(IsPass, 0), IFNULL(IsTop, 0), NOW());
+    CALL Stat_MsgSave('Stat_Message', 'Insert', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
-CREATE OR REPLACE PROCEDURE Stat_MessageUpdate(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_MessageUpdate(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    UPDATE Stat_Message m SET m.title = IFNULL(title, ''), m.Author = IFNULL(Author, ''), m.content = content,
-        m.Source = IFNULL(Source, ''), m.IsPass = IFNULL(IsPass, 0), m.IsTop = IFNULL(IsTop, 0)
-    WHERE m.ID = id;
+    CALL Stat_MsgSave('Stat_Message', 'Update', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_MessageDelete(IN id INT)
 BEGIN
-    DELETE m FROM Stat_Message m WHERE m.ID = id;
+    CALL Stat_MsgSave('Stat_Message', 'Delete', id, NULL, NULL, NULL, NULL, NULL, NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_MessageLoadAll()
 BEGIN
-    SELECT m.ID, m.title, m.Author, m.content, m.Source, m.IsPass, m.IsTop, m.AddTime FROM Stat_Message m ORDER BY m.ID DESC;
+    CALL Stat_MsgLoad('Stat_Message', NULL, NULL, 'ID DESC', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_MessageLoadById(IN id INT)
 BEGIN
-    SELECT m.ID, m.title, m.Author, m.content, m.Source, m.IsPass, m.IsTop, m.AddTime FROM Stat_Message m WHERE m.ID = id;
+    CALL Stat_MsgLoad('Stat_Message', 'ID', id, 'ID', NULL);
 END$$
 
--- 最新的 Num 条指定审核状态的反馈，置顶的在前
 CREATE OR REPLACE PROCEDURE Stat_MessageLoadByIspass(IN Num INT, IN IsPass INT)
 BEGIN
-    SELECT m.ID, m.title, m.Author, m.content, m.Source, m.IsPass, m.IsTop, m.AddTime FROM Stat_Message m
-    WHERE m.IsPass = IsPass ORDER BY m.IsTop DESC, m.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_Message', 'IsPass', IsPass, 'IsTop DESC, ID DESC', Num);
 END$$
 
--- 最新的 Num 条指定置顶状态的反馈
 CREATE OR REPLACE PROCEDURE Stat_MessageLoadByIstop(IN Num INT, IN IsTop INT)
 BEGIN
-    SELECT m.ID, m.title, m.Author, m.content, m.Source, m.IsPass, m.IsTop, m.AddTime FROM Stat_Message m
-    WHERE m.IsTop = IsTop ORDER BY m.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_Message', 'IsTop', IsTop, 'ID DESC', Num);
 END$$
 
 -- ---------------------------------------------------------------------------------------------
 -- 网站导航 Stat_Navigate*
 -- ---------------------------------------------------------------------------------------------
 
-CREATE OR REPLACE PROCEDURE Stat_NavigateInsert(IN id INT, IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NavigateInsert(IN id INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT)
 BEGIN
-    INSERT INTO Stat_Navigate (title, Author, content, Source, IsPass, IsTop, AddTime)
-    VALUES (IFNULL(title, ''), IFNULL(Author, ''), content, IFNULL(Source, ''), IFNULL(IsPass, 0), IFNULL(IsTop, 0), NOW());
+    CALL Stat_MsgSave('Stat_Navigate', 'Insert', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
-CREATE OR REPLACE PROCEDURE Stat_NavigateUpdate(IN id INT, IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NavigateUpdate(IN id INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT)
 BEGIN
-    UPDATE Stat_Navigate n SET n.title = IFNULL(title, ''), n.Author = IFNULL(Author, ''), n.content = content,
-        n.Source = IFNULL(Source, ''), n.IsPass = IFNULL(IsPass, 0), n.IsTop = IFNULL(IsTop, 0)
-    WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_Navigate', 'Update', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateDelete(IN id INT)
 BEGIN
-    DELETE n FROM Stat_Navigate n WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_Navigate', 'Delete', id, NULL, NULL, NULL, NULL, NULL, NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadAll()
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Navigate n
-    ORDER BY n.IsTop DESC, n.ID;
+    CALL Stat_MsgLoad('Stat_Navigate', NULL, NULL, 'IsTop DESC, ID', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadById(IN id INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Navigate n WHERE n.ID = id;
+    CALL Stat_MsgLoad('Stat_Navigate', 'ID', id, 'ID', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadByIsPass(IN Sum INT, IN IsPass INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Navigate n
-    WHERE n.IsPass = IsPass ORDER BY n.IsTop DESC, n.ID LIMIT Sum;
+    CALL Stat_MsgLoad('Stat_Navigate', 'IsPass', IsPass, 'IsTop DESC, ID', Sum);
 END$$
 
 -- ---------------------------------------------------------------------------------------------
 -- 新闻 Stat_News*
 -- ---------------------------------------------------------------------------------------------
 
-CREATE OR REPLACE PROCEDURE Stat_NewsInsert(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NewsInsert(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    INSERT INTO Stat_News (title, Author, content, Source, IsPass, IsTop, AddTime)
-    VALUES (IFNULL(title, ''), IFNULL(Author, ''), content, IFNULL(Source, ''), IFNULL(IsPass, 0), IFNULL(IsTop, 0), NOW());
+    CALL Stat_MsgSave('Stat_News', 'Insert', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
-CREATE OR REPLACE PROCEDURE Stat_NewsUpdate(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NewsUpdate(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    UPDATE Stat_News n SET n.title = IFNULL(title, ''), n.Author = IFNULL(Author, ''), n.content = content,
-        n.Source = IFNULL(Source, ''), n.IsPass = IFNULL(IsPass, 0), n.IsTop = IFNULL(IsTop, 0)
-    WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_News', 'Update', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NewsDelete(IN id INT)
 BEGIN
-    DELETE n FROM Stat_News n WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_News', 'Delete', id, NULL, NULL, NULL, NULL, NULL, NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NewsLoadAll()
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_News n ORDER BY n.ID DESC;
+    CALL Stat_MsgLoad('Stat_News', NULL, NULL, 'ID DESC', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NewsLoadById(IN id INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_News n WHERE n.ID = id;
+    CALL Stat_MsgLoad('Stat_News', 'ID', id, 'ID', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NewsLoadByIspass(IN Num INT, IN IsPass INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_News n
-    WHERE n.IsPass = IsPass ORDER BY n.IsTop DESC, n.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_News', 'IsPass', IsPass, 'IsTop DESC, ID DESC', Num);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NewsLoadByIstop(IN Num INT, IN IsTop INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_News n
-    WHERE n.IsTop = IsTop ORDER BY n.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_News', 'IsTop', IsTop, 'ID DESC', Num);
 END$$
 
 -- ---------------------------------------------------------------------------------------------
 -- 网站公告 Stat_Notify*
 -- ---------------------------------------------------------------------------------------------
 
-CREATE OR REPLACE PROCEDURE Stat_NotifyInsert(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NotifyInsert(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    INSERT INTO Stat_Notify (title, Author, content, Source, IsPass, IsTop, AddTime)
-    VALUES (IFNULL(title, ''), IFNULL(Author, ''), content, IFNULL(Source, ''), IFNULL(IsPass, 0), IFNULL(IsTop, 0), NOW());
+    CALL Stat_MsgSave('Stat_Notify', 'Insert', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
-CREATE OR REPLACE PROCEDURE Stat_NotifyUpdate(IN title TEXT, IN Author TEXT, IN content MEDIUMTEXT, IN Source TEXT,
+CREATE OR REPLACE PROCEDURE Stat_NotifyUpdate(IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
     IN IsPass INT, IN IsTop INT, IN id INT)
 BEGIN
-    UPDATE Stat_Notify n SET n.title = IFNULL(title, ''), n.Author = IFNULL(Author, ''), n.content = content,
-        n.Source = IFNULL(Source, ''), n.IsPass = IFNULL(IsPass, 0), n.IsTop = IFNULL(IsTop, 0)
-    WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_Notify', 'Update', id, title, Author, content, Source, IsPass, IsTop);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NotifyDelete(IN id INT)
 BEGIN
-    DELETE n FROM Stat_Notify n WHERE n.ID = id;
+    CALL Stat_MsgSave('Stat_Notify', 'Delete', id, NULL, NULL, NULL, NULL, NULL, NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NotifyLoadAll()
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Notify n ORDER BY n.ID DESC;
+    CALL Stat_MsgLoad('Stat_Notify', NULL, NULL, 'ID DESC', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NotifyLoadById(IN id INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Notify n WHERE n.ID = id;
+    CALL Stat_MsgLoad('Stat_Notify', 'ID', id, 'ID', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NotifyLoadByIsPass(IN Num INT, IN IsPass INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Notify n
-    WHERE n.IsPass = IsPass ORDER BY n.IsTop DESC, n.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_Notify', 'IsPass', IsPass, 'IsTop DESC, ID DESC', Num);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NotifyLoadByIstop(IN Num INT, IN IsTop INT)
 BEGIN
-    SELECT n.ID, n.title, n.Author, n.content, n.Source, n.IsPass, n.IsTop, n.AddTime FROM Stat_Notify n
-    WHERE n.IsTop = IsTop ORDER BY n.ID DESC LIMIT Num;
+    CALL Stat_MsgLoad('Stat_Notify', 'IsTop', IsTop, 'ID DESC', Num);
+END$$
+
+-- ---------------------------------------------------------------------------------------------
+-- 公司信息 Stat_Company*
+-- ---------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE PROCEDURE Stat_CompanyInsert(IN ID INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
+    IN IsPass INT, IN IsTop INT)
+BEGIN
+    CALL Stat_MsgSave('Stat_Company', 'Insert', ID, title, Author, content, Source, IsPass, IsTop);
+END$$
+
+CREATE OR REPLACE PROCEDURE Stat_CompanyUpdate(IN ID INT, IN title MEDIUMTEXT, IN Author MEDIUMTEXT, IN content MEDIUMTEXT, IN Source MEDIUMTEXT,
+    IN IsPass INT, IN IsTop INT)
+BEGIN
+    CALL Stat_MsgSave('Stat_Company', 'Update', ID, title, Author, content, Source, IsPass, IsTop);
+END$$
+
+CREATE OR REPLACE PROCEDURE Stat_CompanyDelete(IN ID INT)
+BEGIN
+    CALL Stat_MsgSave('Stat_Company', 'Delete', ID, NULL, NULL, NULL, NULL, NULL, NULL);
+END$$
+
+CREATE OR REPLACE PROCEDURE Stat_CompanyLoadAll()
+BEGIN
+    CALL Stat_MsgLoad('Stat_Company', NULL, NULL, 'ID', NULL);
 END$$
 
 -- ---------------------------------------------------------------------------------------------
