@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Count.ashx.cs" Class="Stat.web.Count" %>
