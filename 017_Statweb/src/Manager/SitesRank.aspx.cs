@@ -27,7 +27,7 @@ namespace Stat.web.Manager {
             }
         }
         private void GetRank(DateTime dt) {
-            GvList.DataSource = ViewDay.Rank(dt);
+            GvList.DataSource = BLL.ViewDay.Rank(dt);
             GvList.DataBind();
             txtDate.Text = dt.ToShortDateString();
         }

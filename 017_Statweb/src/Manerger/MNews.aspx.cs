@@ -15,10 +15,10 @@ using System.Collections.Generic;
 
 namespace Stat.web.Manerger {
     public class MNews : System.Web.UI.Page {
-        protected Panel pnWebList;
+        protected System.Web.UI.WebControls.Panel pnWebList;
         protected GridView gvWebList;
         protected Literal ltrPageIndex;
-        protected Panel pnEditWeb;
+        protected System.Web.UI.WebControls.Panel pnEditWeb;
         protected TextBox txtTitle;
         protected TextBox txtSource;
         protected TextBox txtAutro;

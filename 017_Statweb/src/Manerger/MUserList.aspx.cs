@@ -15,12 +15,12 @@ using System.Collections.Generic;
 
 namespace Stat.web.Manerger {
     public class MUserList : System.Web.UI.Page {
-        protected Panel pnUserList;
+        protected System.Web.UI.WebControls.Panel pnUserList;
         protected GridView gvUserList;
         protected TextBox txtW;
         protected Button btnSearch;
         protected Literal ltrPageIndex;
-        protected Panel pnUserAdd;
+        protected System.Web.UI.WebControls.Panel pnUserAdd;
         protected TextBox txtUserName;
         protected RequiredFieldValidator RequiredFieldValidator1;
         protected HiddenField hdfUserId;

@@ -27,7 +27,7 @@ namespace Stat.web.v
             // The report right is checked for the wid from the query before any site data is read.
             st.CheckReportPower(statModel.WebID);
 
-            WebSites myInfo = CacheFatory.CreateWebSite().Get(statModel.WebID);
+            Model.WebSites myInfo = CacheFatory.CreateWebSite().Get(statModel.WebID);
             if (myInfo != null)
             {
                 Page.Title = "栏目分析 " + myInfo.WebName;
@@ -54,7 +54,7 @@ namespace Stat.web.v
         {
             // The same rule list both selects the column data and labels it, so the two must come
             // from one call.
-            System.Collections.Generic.IList<WebsiteStructure> RuleList = myWebsite.GetRuleList(statModel.WebID);
+            System.Collections.Generic.IList<Model.WebsiteStructure> RuleList = myWebsite.GetRuleList(statModel.WebID);
             System.Collections.Generic.List<StatItem> GetNum = Stat.Items.Column.Get(
                 Stat.BLL.ViewColumn.Get(statModel, RuleList),
                 RuleList);

@@ -28,7 +28,7 @@ namespace Stat.web.v
             statModel.WebID = Common.Rq_Int("wid");
             ISecurity sc = DataFatory.CreateSecurity();
             sc.CheckReportPower(statModel.WebID);
-            WebSites web = CacheFatory.CreateWebSite().Get(statModel.WebID);
+            Model.WebSites web = CacheFatory.CreateWebSite().Get(statModel.WebID);
             if (null != web)
             {
                 this.Page.Title = "内容分析 " + web.WebName;
@@ -50,8 +50,8 @@ namespace Stat.web.v
 
         protected void Show()
         {
-            IList<WebsiteStructure> structureList = myWebsite.GetRuleList(statModel.WebID);
-            List<StatItem> list = Column.Get(ViewContent.Get(statModel, structureList), structureList);
+            IList<Model.WebsiteStructure> structureList = myWebsite.GetRuleList(statModel.WebID);
+            List<StatItem> list = Stat.Items.Column.Get(ViewContent.Get(statModel, structureList), structureList);
 
             this.ShowReport(list);
             this.ShowHtml(list);

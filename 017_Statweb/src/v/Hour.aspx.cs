@@ -22,7 +22,7 @@ namespace Stat.web.v
         protected void Page_Load(object sender, EventArgs e)
         {
             statModel.WebID = Webid;
-            WebSites site = Website;
+            Model.WebSites site = Website;
             if (site != null)
             {
                 Page.Title = "小时统计 " + site.WebName;
@@ -41,7 +41,7 @@ namespace Stat.web.v
         protected void Show()
         {
             int Postpone = config.GetStatHourPostpone();
-            List<ViewDay> li = ViewHour.Get24Hour(statModel, Postpone);
+            List<Model.ViewDay> li = BLL.ViewHour.Get24Hour(statModel, Postpone);
 
             string xml_vHour, strTime;
             strTime = "(" + statModel.StartTime.ToShortDateString() + "- -" + statModel.EndTime.ToShortDateString() + ")";

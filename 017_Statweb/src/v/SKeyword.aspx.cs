@@ -37,7 +37,7 @@ namespace Stat.web.v
         protected void Show()
         {
             IList<StatItem> listItem = ViewEngine.GetKeyword(statModel);
-            LtrKeyList.Text = Engine.GetKey(listItem, pageModel.PageIndex, pageModel.PageSize, statModel.WebID, statModel.EngineId, statModel.StartTime.ToShortDateString(), statModel.EndTime.ToShortDateString());
+            LtrKeyList.Text = Html.Engine.GetKey(listItem, pageModel.PageIndex, pageModel.PageSize, statModel.WebID, statModel.EngineId, statModel.StartTime.ToShortDateString(), statModel.EndTime.ToShortDateString());
             Response.Flush();
 
             if (null != listItem && (listItem.Count > 1))

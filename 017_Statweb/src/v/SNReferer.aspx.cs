@@ -38,7 +38,7 @@ namespace Stat.web.v
             {
                 this.Page.Title = "最近来路页面 " + webmodel.WebName;
                 statModel.GatherID = webmodel.GatherServerID;
-                this.pageModel.PageIndex = Common.Rq_Int("cp");
+                this.pageModel.PageIndex = Common.Rq_Int("page");
                 pageModel.PageIndex = pageModel.PageIndex < 1 ? 1 : pageModel.PageIndex;
                 statModel.LastUrl = Common.Rq("fUrl");
                 statModel.IP = Common.Rq("ip");
@@ -65,7 +65,7 @@ namespace Stat.web.v
             totaliPV = list[0].PvCount;
             totaliIP = list[0].IpCount;
             totaliUV = list[0].UvCount;
-            List<ViewClick> viewsplist = ViewOnLine.GetReferer(statModel);
+            List<Model.ViewClick> viewsplist = ViewOnLine.GetReferer(statModel);
             LtrOnRefererList.Text = OnReferer.Get(viewsplist, statModel.WebID, pageModel.PageIndex, pageModel.PageSize);
             Response.Flush();
 

@@ -22,7 +22,7 @@ namespace Stat.web.v
         protected void Page_Load(object sender, EventArgs e)
         {
             statModel.WebID = Webid;
-            WebSites web = Website;
+            Model.WebSites web = Website;
             if (null != web)
             {
                 this.Page.Title = "网站入口分析 " + web.WebName;

@@ -25,7 +25,7 @@ namespace Stat.web.v
 
             ISecurity sc = DataFatory.CreateSecurity();
             sc.CheckReportPower(statModel.WebID);
-            WebSites web = CacheFatory.CreateWebSite().Get(statModel.WebID);
+            Model.WebSites web = CacheFatory.CreateWebSite().Get(statModel.WebID);
             if (null != web)
             {
                 this.Page.Title = "网站出口分析 " + web.WebName;
@@ -63,7 +63,7 @@ namespace Stat.web.v
             LtrVexitList.Text = str;
             Response.Flush();
 
-            if (dt.Rows.Count > pageModel.PageSize)
+            if (dt != null && dt.Rows.Count > pageModel.PageSize)
             {
                 string url = "wid=" + statModel.WebID + "&st=" + statModel.strStartTime + "&et=" + statModel.strEndTime;
                 LtrVexitPageIndex.Text = JPageIndex.GetIndex.Get(dt.Rows.Count, pageModel.PageIndex, pageModel.PageSize, url, 1, 0, 1, 6);

@@ -58,7 +58,7 @@ namespace Stat.web.v
             ShowHtml(ViewOnClickPageIndex.GetList(ref pageModel, searchModel));
 
         }
-        protected void ShowHtml(List<ViewClick> list)
+        protected void ShowHtml(List<Model.ViewClick> list)
         {
             //5.获取显示模型
             LtrVpagetList.Text = Html.Vpage.Get(list, pageModel, searchModel.WebID, searchModel.IP, searchModel.StartTime, searchModel.EndTime);

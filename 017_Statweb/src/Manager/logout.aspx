@@ -1,0 +1,1 @@
+../Manerger/Logout.aspx

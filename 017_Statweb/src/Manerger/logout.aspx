@@ -1,0 +1,1 @@
+Logout.aspx

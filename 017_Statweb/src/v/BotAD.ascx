@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="___.ascx.cs" Inherits="Stat.web.v.BotAD" %>
+<asp:Literal ID="ltr_AD_Bot" runat="server" />
