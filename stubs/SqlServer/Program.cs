@@ -397,15 +397,15 @@ namespace SqlServerStandIn
                     SetVariables(pars);
                     ok = Run("CALL `" + proc.Replace("`", "``") + "`(" + string.Join(", ", CallArguments(proc, pars)) + ")", w, DoneInProc, out affected);
                 }
+                if (ok && affected >= 0) w.Done(DoneInProc, 0x11, 0xC5, affected);
+                w.ReturnStatus();
+                if (ok) ReturnValues(pars, w);
             }
             catch (Exception e)
             {
                 w.Error(e is MySqlException m ? m.Number : 50000, e.Message);
                 ok = false;
             }
-            if (ok && affected >= 0) w.Done(DoneInProc, 0x11, 0xC5, affected);
-            w.Block(0x79, null, 0);
-            if (ok) ReturnValues(pars, w);
             w.Done(DoneProc, (ushort)(ok ? 0 : 2), 0xE0, 0);
         }
 
@@ -468,7 +468,7 @@ namespace SqlServerStandIn
                     b.Write((ushort)1);
                     TokenWriter.TypeInfo(b, x.Type);
                     TokenWriter.Value(b, x.Type, values[k]);
-                }, -1);
+                }, false);
             }
         }
 
@@ -671,16 +671,24 @@ namespace SqlServerStandIn
         public byte[] ToArray() => ms.ToArray();
 
         /// <summary>
-        /// 令牌 + 长度（USHORT）+ 内容；lengthBytes = -1 时不写长度，0 时内容为一个 INT（RETURNSTATUS）
+        /// 令牌 + 长度（USHORT，withLength 为 false 时不写）+ 内容
         /// </summary>
-        public void Block(byte token, Action<BinaryWriter> body, int lengthBytes = 2)
+        public void Block(byte token, Action<BinaryWriter> body, bool withLength = true)
         {
-            w.Write(token);
-            if (lengthBytes == 0) { w.Write(0); return; }
             var inner = new MemoryStream();
             body(new BinaryWriter(inner));
-            if (lengthBytes == 2) w.Write((ushort)inner.Length);
+            w.Write(token);
+            if (withLength) w.Write((ushort)inner.Length);
             w.Write(inner.ToArray());
+        }
+
+        /// <summary>
+        /// RETURNSTATUS：过程的返回值，总是 0
+        /// </summary>
+        public void ReturnStatus()
+        {
+            w.Write((byte)0x79);
+            w.Write(0);
         }
 
         public static void BChars(BinaryWriter b, string s)

@@ -26,6 +26,8 @@ if ! sql -e 'SELECT 1' >/dev/null 2>&1; then
     --pid-file="$DATA/mariadb.pid" --user=root --lower-case-table-names=1 --skip-name-resolve \
     --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci --log-error="$DATA/mariadb.err" >/dev/null 2>&1
   wait_for "sql -e 'SELECT 1' >/dev/null 2>&1"
+  # 新起的 MariaDB：已在运行的 TDS 服务也重启（它的连接和每库一次的目录函数属于旧的）
+  if alive "$DATA/standin.pid"; then pid=$(cat "$DATA/standin.pid"); kill "$pid"; wait_for "! kill -0 $pid 2>/dev/null"; fi
 fi
 
 # 2. 用户和库
