@@ -2,8 +2,8 @@
  * Turns a task descriptor or a StatInfo into a read of aggregated rows for one website, followed
  * by a save of the resulting totals. Do picks a view reader by table name, flattens its rows
  * through StatData and saves them with SaveData_Item, keyed by website id and model.StartTime's
- * year, month and day. TaskDay and TaskHour get SQL text from StatData and hand it to the day or
- * hour save. Tasking and GetTotali pass a name straight through. All methods share one static
+ * year, month and day. TaskDay and TaskHour get the day's or hour's totals from StatData and hand
+ * them to the day or hour save. Tasking and GetTotali pass a name straight through. All methods share one static
  * data-access object.
  */
 using System.Collections.Generic;
@@ -106,8 +106,8 @@ namespace Stat.Task.BLL
             {}
             else if (tableName == ("Stat_ViewProvince"))
             {
-                List<ViewItem_String> list_s = new SQLServerDAL.DALFactory().CreateProvince().GetItem(model);
-                return statTask.SaveData_Item(StatData.GetString(list_s), tableName, cellName, 1, model.WebID, model.StartTime.Year, model.StartTime.Month, model.StartTime.Day);
+                List<ViewItem_Int> list_s = new SQLServerDAL.DALFactory().CreateProvince().GetItem(model);
+                return statTask.SaveData_Item(StatData.GetInt(list_s), tableName, cellName, 0, model.WebID, model.StartTime.Year, model.StartTime.Month, model.StartTime.Day);
             }else if(tableName == ("Stat_ViewEngine") && type == "2")
             {
                 // Engine rows use their own converter and save call, which take the whole model
@@ -120,18 +120,18 @@ namespace Stat.Task.BLL
 
         }
         /// <summary>
-        /// Passes a decoded constant and the model to StatData to build the SQL text, then runs it
+        /// Passes a decoded constant and the model to StatData to count the totals, then saves them
         /// through SaveData_Day. TaskHour does the same with a different constant and
         /// SaveData_Hour.
         /// </summary>
         public static bool TaskDay(StatInfo model)
         {
-            string sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("RABhAHkA"), model);
+            List<StatItem> sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("RABhAHkA"), model);
             return statTask.SaveData_Day(sql_1, model);
         }
         public static bool TaskHour(StatInfo model)
         {
-            string sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("SABvAHUAcgA="), model);
+            List<StatItem> sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("SABvAHUAcgA="), model);
             return statTask.SaveData_Hour(sql_1, model);
 
         }

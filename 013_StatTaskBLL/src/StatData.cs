@@ -13,7 +13,6 @@ using System.Linq;
 using Stat.Model;
 using Stat.DALFactory;
 
-using Stat.SQLServerDAL;
 
 namespace Stat.Task.BLL
 {

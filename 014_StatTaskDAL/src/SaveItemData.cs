@@ -20,10 +20,10 @@ namespace Stat.Task.DAL
         { }
 
         /// <summary>
-        /// type 0 stores each item's ID in an Int32 column; any other value stores Name in a String
+        /// type false stores each item's ID in an Int32 column; true stores Name in a String
         /// column. A null or empty list returns true without any database work.
         /// </summary>
-        public bool Save(List<StatItem> dt, StatInfo model, int type)
+        public bool Save(List<StatItem> dt, StatInfo model, bool type)
         {
             bool result = true;
             if (dt != null && dt.Count > 0)
@@ -32,7 +32,7 @@ namespace Stat.Task.DAL
                 dataTable.Columns.Add(GlobalConfigHelp.ConfigHelper.DecodeString("VwBlAGIAaQBkAA=="), typeof(Int32));
                 // model.Cells names the category column here and is also appended to selectStr
                 // below, so it must be a real column of the target table.
-                if (type == 0) dataTable.Columns.Add(model.Cells, typeof(Int32));
+                if (!type) dataTable.Columns.Add(model.Cells, typeof(Int32));
                 else dataTable.Columns.Add(model.Cells, typeof(String));
                 dataTable.Columns.Add(GlobalConfigHelp.ConfigHelper.DecodeString("cAB2AEMAbwB1AG4AdAA="), typeof(Int32));
                 dataTable.Columns.Add(GlobalConfigHelp.ConfigHelper.DecodeString("aQBwAEMAbwB1AG4AdAA="), typeof(Int32));
@@ -46,7 +46,7 @@ namespace Stat.Task.DAL
                 {
                     DataRow dr = dataTable.NewRow();
                     dr[0] = model.WebID;
-                    if (type == 0) dr[1] = dt[i].ID;
+                    if (!type) dr[1] = dt[i].ID;
                     else dr[1] = dt[i].Name;
                     dr[2] = dt[i].PvCount;
                     dr[3] = dt[i].IpCount;
