@@ -24,9 +24,10 @@ start() {
     rm -f "$LOCK"
     before=$(started)
     LANG=zh_CN.UTF-8 mono-service -d:"$BIN" -l:"$LOCK" -n:TaskService "$BIN/Stat.Task.Ws.exe"
-    for _ in $(seq 60); do
+    for i in $(seq 60); do
         [ "$(started)" -gt "$before" ] && break
-        running || { echo "task service ended at start; see $BIN/Log" >&2; exit 1; }
+        # mono-service 在后台写锁文件；几秒后仍没有运行的进程即为启动失败
+        [ "$i" -gt 5 ] && ! running && { echo "task service ended at start; see $BIN/Log" >&2; exit 1; }
         sleep 1
     done
     echo "task service running (pid $(cat "$LOCK")), logs in $BIN/Log"
