@@ -18,7 +18,7 @@ namespace Stat.BLL
             return dal.GetItem(model);
         }
 
-        public static List<StatItem> Get(StatInfo model, System.Collections.Generic.IList<WebsiteStructure> roleList)
+        public static List<StatItem> Get(StatInfo model, System.Collections.Generic.IList<Model.WebsiteStructure> roleList)
         {
             //添加Cache
             string key = "V_Content_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;

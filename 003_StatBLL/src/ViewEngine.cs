@@ -61,11 +61,11 @@ namespace Stat.BLL
         /// <summary>
         /// 获取入站页
         /// </summary>
-        public static List<ViewClick> GetDetail(ref PageInfo pageInfo, SearchInfo searchInfo)
+        public static List<Model.ViewClick> GetDetail(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             // Primary storage is tried first. Aggregated storage is queried only when primary
             // returns null or no rows, and pageInfo is then set by that second call.
-            List<ViewClick> list = GetDetailFromMaster(ref pageInfo, searchInfo);
+            List<Model.ViewClick> list = GetDetailFromMaster(ref pageInfo, searchInfo);
             if (list == null || list.Count == 0)
                 return GetDetailFromGether(ref pageInfo, searchInfo);
             return list;
@@ -102,12 +102,12 @@ namespace Stat.BLL
 
         #region 内部方法
 
-        private static List<ViewClick> GetDetailFromGether(ref PageInfo pageInfo, SearchInfo searchInfo)
+        private static List<Model.ViewClick> GetDetailFromGether(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             return dal.GetDetailFromGether(ref pageInfo, searchInfo);
         }
 
-        private static List<ViewClick> GetDetailFromMaster(ref PageInfo pageInfo, SearchInfo searchInfo)
+        private static List<Model.ViewClick> GetDetailFromMaster(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             return dal.GetDetailFromMaster(ref pageInfo, searchInfo);
         }

@@ -10,7 +10,7 @@ namespace Stat.BLL
     public class ViewOnClickPageIndex
     {
         private static IViewOnClickPageIndex dal = Stat.DALFactory.AbstractFactory.GetInstance().CreateViewOnClickPageIndex();
-        public static List<ViewClick> GetList(ref PageInfo pageInfo, SearchInfo searchInfo)
+        public static List<Model.ViewClick> GetList(ref PageInfo pageInfo, SearchInfo searchInfo)
         {
             return dal.GetList(ref pageInfo, searchInfo);
         }

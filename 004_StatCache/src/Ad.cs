@@ -19,7 +19,7 @@ namespace Stat.Cache
             string cacheName = "AD_" + Posit;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "AD.txt";
+                string fullPath = "/CacheTxt/" + "AD.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
                 string str = string.Empty;
@@ -47,7 +47,7 @@ namespace Stat.Cache
             string cacheName = "FL_IMG_" + num + "_" + cType;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -72,7 +72,7 @@ namespace Stat.Cache
             string cacheName = "FL_Txt_" + num + "_" + cType;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -94,7 +94,7 @@ namespace Stat.Cache
             string cacheName = "FL_IMG_" + num + "_" + cType + "_" + Position;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -117,7 +117,7 @@ namespace Stat.Cache
             string cacheName = "FL_IMG_Txt" + num + "_" + cType + "_" + Position;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -140,7 +140,7 @@ namespace Stat.Cache
             string cacheName = "FL_Play" + num + "_" + cType + "_" + Position;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -166,7 +166,7 @@ namespace Stat.Cache
             string cacheName = "FL_TXT" + num + "_" + cType;
             if (HttpContext.Current.Cache.Get(cacheName) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "FL.txt";
+                string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 CacheDependency fileDependency = new CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

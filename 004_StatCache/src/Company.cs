@@ -16,7 +16,7 @@ namespace Stat.Cache
             string cacheKey = "CompanyInfo";
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Company.txt";
+                string fullPath = "/CacheTxt/" + "Company.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

@@ -70,7 +70,7 @@ namespace Stat.Cache
         {
             if (HttpContext.Current.Cache.Get("Config") == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Sys.txt";
+                string fullPath = "/CacheTxt/" + "Sys.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
                 IList<Stat.Model.System> sm = Stat.BLL.Systems.Get();

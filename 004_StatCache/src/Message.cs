@@ -20,7 +20,7 @@ namespace Stat.Cache
             string cacheKey = "Message_" + s;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Message.txt";
+                string fullPath = "/CacheTxt/" + "Message.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

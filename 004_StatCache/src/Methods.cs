@@ -26,12 +26,9 @@ namespace Stat.Cache
             catch (Exception) { }
         }
 
-        /// <summary>
-        /// The path must contain a backslash, or Substring receives -1 and throws.
-        /// </summary>
         public static void CreatFile(string fullPath)
         {
-            string dirPath = fullPath.Substring(0, fullPath.LastIndexOf('\\'));
+            string dirPath = Path.GetDirectoryName(fullPath);
             if (!File.Exists(fullPath))
             {
                 if (!Directory.Exists(dirPath))

@@ -21,7 +21,7 @@ namespace Stat.Cache
             // database is queried again on the next call.
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Navigate.txt";
+                string fullPath = "/CacheTxt/" + "Navigate.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

@@ -17,7 +17,7 @@ namespace Stat.Cache
             string cacheKey = "News_" + id;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "News.txt";
+                string fullPath = "/CacheTxt/" + "News.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -39,7 +39,7 @@ namespace Stat.Cache
             string cacheKey = "News_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "News.txt";
+                string fullPath = "/CacheTxt/" + "News.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

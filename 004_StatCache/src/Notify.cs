@@ -16,7 +16,7 @@ namespace Stat.Cache
             string cacheKey = "Notify_" + id;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Notify.txt";
+                string fullPath = "/CacheTxt/" + "Notify.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 
@@ -38,7 +38,7 @@ namespace Stat.Cache
             string cacheKey = "Notify_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
-                string fullPath = "\\CacheTxt\\" + "Notify.txt";
+                string fullPath = "/CacheTxt/" + "Notify.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
                 System.Web.Caching.CacheDependency fileDependency = new System.Web.Caching.CacheDependency(HttpContext.Current.Server.MapPath(fullPath));
 

@@ -17,7 +17,7 @@ namespace Stat.Cache
         {
             // Touching web.config makes ASP.NET restart the application domain, which empties the
             // whole cache.
-            Methods.ChangeCache("\\web.config");
+            Methods.ChangeCache("/web.config");
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Stat.Cache
             // Entries are removed directly and through the marker file, so entries that hold no
             // dependency are also cleared.
             ClearCache("AD_");
-            Methods.ChangeCache("\\CacheTxt\\" + "AD.txt");
+            Methods.ChangeCache("/CacheTxt/" + "AD.txt");
         }
         /// <summary>
         /// 删除友情链接缓存
@@ -38,7 +38,7 @@ namespace Stat.Cache
             // The substring "FL_" matches FL_IMG_, FL_Txt_, FL_Play and FL_TXT keys, but also any
             // other key that contains it.
             ClearCache("FL_");
-            Methods.ChangeCache("\\CacheTxt\\" + "FL.txt");
+            Methods.ChangeCache("/CacheTxt/" + "FL.txt");
         }
         /// <summary>
         /// 删除公司缓存
@@ -47,7 +47,7 @@ namespace Stat.Cache
         {
             // Matching uses IndexOf, so any key that contains "CompanyInfo" is removed too.
             ClearCache("CompanyInfo");
-            Methods.ChangeCache("\\CacheTxt\\" + "Company.txt");
+            Methods.ChangeCache("/CacheTxt/" + "Company.txt");
         }
         /// <summary>
         /// 删除站内信缓存
@@ -55,7 +55,7 @@ namespace Stat.Cache
         public void RemoveMessageCache()
         {
             ClearCache("Message_");
-            Methods.ChangeCache("\\CacheTxt\\" + "Message.txt");
+            Methods.ChangeCache("/CacheTxt/" + "Message.txt");
         }
         /// <summary>
         /// 删除新闻缓存
@@ -63,7 +63,7 @@ namespace Stat.Cache
         public void RemoveNewsCache()
         {
             ClearCache("News_");
-            Methods.ChangeCache("\\CacheTxt\\" + "News.txt");
+            Methods.ChangeCache("/CacheTxt/" + "News.txt");
         }
         /// <summary>
         /// 删除公告缓存
@@ -71,7 +71,7 @@ namespace Stat.Cache
         public void RemoveNotifyCache()
         {
             ClearCache("Notify_");
-            Methods.ChangeCache("\\CacheTxt\\" + "Notify.txt");
+            Methods.ChangeCache("/CacheTxt/" + "Notify.txt");
         }
         /// <summary>
         /// 删除系统缓存
@@ -80,7 +80,7 @@ namespace Stat.Cache
         {
             // "Config" is a substring match, so other keys that contain it also go.
             ClearCache("Config");
-            Methods.ChangeCache("\\CacheTxt\\" + "Sys.txt");
+            Methods.ChangeCache("/CacheTxt/" + "Sys.txt");
         }
         /// <summary>
         /// 删除导航菜单缓存
@@ -88,7 +88,7 @@ namespace Stat.Cache
         public void RemoveNavigateCache()
         {
             ClearCache("Navigate_");
-            Methods.ChangeCache("\\CacheTxt\\" + "Navigate.txt");
+            Methods.ChangeCache("/CacheTxt/" + "Navigate.txt");
         }
         /// <summary>
         /// 删除网站信息缓存
@@ -105,7 +105,7 @@ namespace Stat.Cache
         {
             // Only entries that depend on Sys_Config.txt are dropped. The app setting entries
             // cached by Config carry no dependency and stay.
-            Methods.ChangeCache("\\CacheTxt\\" + "Sys_Config.txt"); 
+            Methods.ChangeCache("/CacheTxt/" + "Sys_Config.txt"); 
         }
         /// <summary>
         /// Entries are removed while the cache is being enumerated. The ASP.NET cache enumerator
