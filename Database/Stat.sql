@@ -635,7 +635,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadAll()
 BEGIN
-    CALL Stat_MsgLoad('Stat_Navigate', NULL, NULL, 'IsTop DESC, ID', NULL);
+    CALL Stat_MsgLoad('Stat_Navigate', NULL, NULL, 'IsTop DESC, ID DESC', NULL);
 END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadById(IN id INT)
@@ -645,7 +645,7 @@ END$$
 
 CREATE OR REPLACE PROCEDURE Stat_NavigateLoadByIsPass(IN Sum INT, IN IsPass INT)
 BEGIN
-    CALL Stat_MsgLoad('Stat_Navigate', 'IsPass', IsPass, 'IsTop DESC, ID', Sum);
+    CALL Stat_MsgLoad('Stat_Navigate', 'IsPass', IsPass, 'IsTop DESC, ID DESC', Sum);
 END$$
 
 -- ---------------------------------------------------------------------------------------------
@@ -953,6 +953,9 @@ BEGIN
     INSERT INTO Stat_WebSites (WebName, WebUrl, WebState, UserId, AddTime, ViewSum, IsCodeLock, ShowStype, GatherServerID, ViewStype, OpenItem)
     VALUES (IFNULL(WebName, ''), IFNULL(WebUrl, ''), IFNULL(WebState, 1), IFNULL(UserId, 0), NOW(), 0, IFNULL(IsCodeLock, 0),
             IFNULL(ShowStype, ''), IFNULL(GatherServerID, 0), IFNULL(ViewStype, 0), OpenItem);
+    SET @p_webid = LAST_INSERT_ID();
+    -- 普通用户的 UserPower 是他能管理的网站编号（v/Website1 添加后重新读入用户）
+    UPDATE Stat_Users u SET u.UserPower = CONCAT(IFNULL(u.UserPower, ''), ',', @p_webid) WHERE u.UserId = UserId AND u.UserGroup = 0;
 END$$
 
 -- 修改网站：名称、网址、公开的报表、统计图标样式
