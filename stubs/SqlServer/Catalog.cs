@@ -34,9 +34,15 @@ namespace SqlServerStandIn
                 "ON c.TABLE_SCHEMA = s.TABLE_SCHEMA AND c.TABLE_NAME = s.TABLE_NAME AND c.COLUMN_NAME = s.COLUMN_NAME WHERE s.TABLE_SCHEMA = " + s,
 
                 // 表或视图的编号；没有时为 NULL。只查 information_schema.TABLES：再查 ROUTINES 时，MariaDB 10.11 在
-                // 外层也查 information_schema 的语句里（如 012 Database.GetTables）执行本函数会崩溃
-                "CREATE OR REPLACE FUNCTION OBJECT_ID(n VARCHAR(776)) RETURNS INT READS SQL DATA RETURN (" +
-                "SELECT " + Id("TABLE_NAME") + " FROM information_schema.TABLES WHERE TABLE_SCHEMA = " + s + " AND TABLE_NAME = " + bare + " LIMIT 1)",
+                // 外层也查 information_schema 的语句里（如 012 Database.GetTables）执行本函数会崩溃。
+                // 同一语句（NOW(6) 相同）里查过的名字记在会话变量里，GetTables 的连接条件对每对行都调用它
+                "CREATE OR REPLACE FUNCTION OBJECT_ID(n VARCHAR(776)) RETURNS INT READS SQL DATA BEGIN " +
+                "DECLARE k VARCHAR(800) DEFAULT CONCAT('$.\"', REPLACE(" + bare + ", '\"', ''), '\"'); DECLARE v INT; " +
+                "IF n IS NULL THEN RETURN NULL; END IF; " +
+                "IF @standin_objid_at IS NULL OR @standin_objid_at <> NOW(6) THEN SET @standin_objid_at = NOW(6), @standin_objid = '{}'; END IF; " +
+                "IF JSON_EXISTS(@standin_objid, k) THEN RETURN JSON_VALUE(@standin_objid, k); END IF; " +
+                "SET v = (SELECT " + Id("TABLE_NAME") + " FROM information_schema.TABLES WHERE TABLE_SCHEMA = " + s + " AND TABLE_NAME = " + bare + " LIMIT 1); " +
+                "SET @standin_objid = JSON_SET(@standin_objid, k, v); RETURN v; END",
 
                 // 列的字节长度（字符串按 nvarchar 计）；表或列不存在时为 NULL
                 "CREATE OR REPLACE FUNCTION COL_LENGTH(n VARCHAR(776), c VARCHAR(128)) RETURNS INT READS SQL DATA RETURN (" +
