@@ -127,6 +127,7 @@ namespace Stat.web.Manerger
                 usersModule.UserPower = "," + hdfWebid.Value.ToString();
                 usersModule.UserEmail = "";
                 usersModule.UserQQ = "";
+                usersModule.UserState = 1;
                 usersModule.IsPwdMD5 = config.IsUserPwdMd5();
                 if (Stat.BLL.Users.Add(usersModule))
                 {
