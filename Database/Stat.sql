@@ -1176,7 +1176,7 @@ DELIMITER ;
 -- ---------------------------------------------------------------------------------------------
 
 INSERT INTO Stat_System (WebName, WebUrl, WebLogo, WebFoot, IsReg, IsUse, Stat, WebCopy, ShowID, RegisterNumber, expansion)
-SELECT '网站统计系统', 'http://127.0.0.1/', '', '', 1, 1, '', '', 0, '', '0‖0‖3000‖1‖'
+SELECT '网站统计系统', 'http://127.0.0.1:8080/', '', '', 1, 1, '', '', 0, '', '0‖0‖3000‖1‖'
 WHERE NOT EXISTS (SELECT 1 FROM Stat_System);
 
 INSERT INTO Stat_GatherServer (ServerName, ServerDomain, IsUse, IsOpen, expansion, Addtime)
