@@ -12,7 +12,7 @@ namespace Stat.Tests
         public void BrowserCodesBecomeNamesAndUnknownIsOther()
         {
             var list = new List<StatItem> { new StatItem { ID = 12 }, new StatItem { ID = 24 }, new StatItem { ID = 99 } };
-            Browser.Get(list);
+            Stat.Items.Browser.Get(list);
             Assert.Equal(new[] { "CHROME", "MSIE 9", "其他" }, list.ConvertAll(i => i.Name));
         }
     }

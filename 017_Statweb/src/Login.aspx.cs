@@ -23,7 +23,7 @@ namespace Stat.web
         protected void Page_Load(object sender, EventArgs e)
         {
             txtUserName = Common.Rq("txtUserName");
-            txtUserPwd = Common.Rq("");
+            txtUserPwd = Common.Rq("txtUserPwd");
             txtCheckCode = Common.Rq("txtCheckCode");
             //用户登录
             Ulogin();

@@ -32,6 +32,7 @@ namespace Stat.web
                 model.UserEmail = Plugin.Common.Rq("txtUEmail");
                 model.UserQQ = Plugin.Common.Rq_Int("txtUQQ").ToString();
                 model.IsPwdMD5 = config.IsUserPwdMd5();
+                model.UserState = 1;
                 txtCheckCode = Plugin.Common.Rq("txtCheckCode");
                 SaveUser();
             }

@@ -22,7 +22,7 @@ namespace Stat.web.MyAJAX
 
         public string GetIpinfo(string ip)
         {
-            DataTable dtIp = IP.Get(ip);
+            DataTable dtIp = Stat.BLL.IP.Get(ip);
             if(dtIp!=null&&dtIp.Rows.Count>0){
                 return dtIp.Rows[0]["IPinfo"].ToString();
             }

@@ -106,6 +106,7 @@ namespace Stat.web.API
             {
                 IConfig config = CacheFatory.CreateConfig();
                 userModel.IsPwdMD5 = config.IsUserPwdMd5();
+                userModel.UserState = 1;
                 return Stat.BLL.Users.Add(userModel);
             }
             return false;

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="HdUpdateShowStype.ashx.cs" Class="Stat.web.MyAJAX.HdUpdateShowStype" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="HdfDayRank.ashx.cs" Class="Stat.web.MyAJAX.HdfDayRank" %>

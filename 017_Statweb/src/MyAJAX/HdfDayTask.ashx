@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="HdfDayTask.ashx.cs" Class="Stat.web.MyAJAX.HdfDayTask" %>

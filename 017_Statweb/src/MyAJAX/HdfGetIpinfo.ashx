@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="HdfGetIpinfo.ashx.cs" Class="Stat.web.MyAJAX.HdfGetIpinfo" %>

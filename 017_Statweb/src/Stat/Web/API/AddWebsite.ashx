@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddWebsite.ashx.cs" Class="Stat.web.API.AddWebsite" %>

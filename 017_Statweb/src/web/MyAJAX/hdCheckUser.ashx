@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="hdCheckUser.ashx.cs" Class="web.MyAJAX.HdCheckUser" %>
