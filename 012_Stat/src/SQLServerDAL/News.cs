@@ -204,12 +204,11 @@ namespace Stat.SQLServerDAL
 		}
 
 		/// <summary>
-		/// Builds a WHERE fragment that starts with " and", so the paging procedure must supply its
-		/// own leading condition.
+		/// Builds a WHERE fragment from "1=1" so each filter can append " and ...".
 		/// </summary>
 		public IList<Model.News> Get(Model.News newsModel, ref PageInfo pageModel)
 		{
-			string where = "";
+			string where = "1=1";
 			// Zero ID, empty strings and zero flags mean "no filter" for that field, so a flag
 			// value of 0 cannot be searched for.
 			if (newsModel.ID > 0)

@@ -56,9 +56,9 @@ namespace Stat.SQLServerDAL
             // from the new year still reads last year's table, e.g. running on 2024-01-01 reads
             // Stat_ViewDay_2023.
             string tableName = "Stat_ViewDay_" + DateTime.Now.AddDays(-1).Year;
-            // WebID 0 and DateTime.MinValue fill the unused slots because every parameter in the
-            // array is always sent.
-            SqlParameter[] sqlParams = SetParmeters(0, tableName, null, dt, DateTime.MinValue);
+            // WebID 0 and dt fill the unused slots because every parameter in the array is always
+            // sent (a DateTime parameter cannot carry DateTime.MinValue).
+            SqlParameter[] sqlParams = SetParmeters(0, tableName, null, dt, dt);
             return GetList(SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringMaster, CommandType.StoredProcedure, "Stat_ViewDay_Rank", sqlParams));
         }
 
