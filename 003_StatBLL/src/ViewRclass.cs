@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Stat.Model;
 using Stat.IDAL;
@@ -13,39 +12,9 @@ namespace Stat.BLL
     {
         private static readonly IViewRclass dal = AbstractFactory.GetInstance().CreateViewRclass();
 
-        internal static System.Collections.Generic.List<Stat.Model.ViewItem_Int> GetItem(StatInfo model)
-        {
-            return dal.GetItem(model);
-        }
-
         public static List<StatItem> Get(StatInfo model)
         {
-            //添加Cache
-            string key = "V_Rclass_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (System.Web.HttpContext.Current.Cache.Get(key) == null)
-            {
-                List<StatItem> list;
-                list = dal.GetList(model);
-                if (list == null || list.Count < 1)
-                {
-                    list = BLL.Report.Rp_Int.SingleDay(GetItem(model), Stat.Items.Engine.Get());
-                }
-                else
-                {
-                    list = BLL.Report.Rp_Int.MultiDay(list);
-                    //第0行为总计
-                    for (int i = 1; i < list.Count; i++)
-                    {
-                        list[i].Name = Stat.Items.Engine.NumberToEngine(list[i].ID.ToString());
-                    }
-                }
-                System.Web.HttpContext.Current.Cache.Insert(key, list, null, System.DateTime.MaxValue, TimeSpan.FromSeconds(3), System.Web.Caching.CacheItemPriority.Low, null);
-                return list;
-            }
-            else
-            {
-                return (System.Collections.Generic.List<Stat.Model.StatItem>)System.Web.HttpContext.Current.Cache.Get(key);
-            }
+            return ItemReport.Get("Rclass", model, dal.GetList, dal.GetItem, items => Stat.Items.Engine.Get(), id => Stat.Items.Engine.NumberToEngine(id.ToString()));
         }
     }
 }
