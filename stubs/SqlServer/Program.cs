@@ -711,6 +711,7 @@ namespace SqlServerStandIn
 
         public void Error(int number, string message, byte severity = 16) => Block(0xAA, b =>
         {
+            Console.Error.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + number + " " + message); // 记进 .data/standin.log
             b.Write(number);
             b.Write((byte)1);
             b.Write(severity);
