@@ -63,7 +63,7 @@ namespace Stat.web.v
             LtrVexitList.Text = str;
             Response.Flush();
 
-            if (dt != null && dt.Rows.Count > pageModel.PageSize)
+            if (dt.Rows.Count > pageModel.PageSize)
             {
                 string url = "wid=" + statModel.WebID + "&st=" + statModel.strStartTime + "&et=" + statModel.strEndTime;
                 LtrVexitPageIndex.Text = JPageIndex.GetIndex.Get(dt.Rows.Count, pageModel.PageIndex, pageModel.PageSize, url, 1, 0, 1, 6);
