@@ -1180,7 +1180,7 @@ SELECT '网站统计系统', 'http://127.0.0.1:8080/', '', '', 1, 1, '', '', 0, 
 WHERE NOT EXISTS (SELECT 1 FROM Stat_System);
 
 INSERT INTO Stat_GatherServer (ServerName, ServerDomain, IsUse, IsOpen, expansion, Addtime)
-SELECT '本机采集库', '127.0.0.1', 1, 1, 'StatGather|||0', NOW()
+SELECT '本机采集库', '127.0.0.1:8080', 1, 1, 'StatGather|||0', NOW()
 WHERE NOT EXISTS (SELECT 1 FROM Stat_GatherServer);
 
 INSERT INTO Stat_Users (UserName, UserPwd, UserPower, UserEmail, UserState, UserGroup, UserQQ, AddTime, SystemID)
