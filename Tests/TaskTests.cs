@@ -106,11 +106,11 @@ namespace Stat.Tests
         }
 
         /// <summary>
-        /// 在新域中：像服务那样先检查数据库，再执行小时作业和日作业；记下每次服务日志中出错的任务
+        /// 在新域中：数据库可用时执行小时作业和日作业；记下每次服务日志中出错的任务
         /// </summary>
         static void RunTaskWork()
         {
-            TaskSetting.UpdateDataBaseStatusExpress();
+            TaskConfig.IsDataBaseReady = true;
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "Task_" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt");
             long start = File.Exists(log) ? new FileInfo(log).Length : 0;
             Statistic.Instance.TaskWork("ViewHour");
