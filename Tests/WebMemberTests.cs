@@ -273,6 +273,10 @@ namespace Stat.Tests
             Assert.Contains("http://site.example.com/page2.html", b.Get("v/StayPage.aspx?wid=" + wid));
             Assert.Contains("http://site.example.com/page1.html", b.Get("v/Vpage.aspx?wid=" + wid));
             Assert.Contains("&k=stat", b.Get("v/EngineList.aspx?wid=" + wid));
+            string[] figures = { "Browser", "Netscape", "System", "Windows 98", "Province", "美国", "Keyword", "stat", "vIP", "10.0.0.2",
+                "Vtop", "http://site.example.com/page3.html", "Ventrance", "http://site.example.com/page1.html", "Rpage", "http://www.baidu.com/s?wd=stat" };
+            for (int i = 0; i < figures.Length; i += 2)
+                Assert.Contains(">" + figures[i + 1] + "<", b.Get("v/" + figures[i] + ".aspx?wid=" + wid));
         }
 
         [Fact]
