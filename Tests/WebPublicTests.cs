@@ -254,6 +254,16 @@ namespace Stat.Tests
             Register(b, name, "pass123", name + "@example.com");
             Assert.Contains("密码有误", Login(b, name, "wrong"));
             Assert.EndsWith("/Login.aspx", b.Address.AbsolutePath);
+            Assert.Contains("top.location.href=\"/default.aspx\"", Login(b, "", ""));
+            Assert.Contains("action=\"Login.aspx\"", b.Get("default.aspx"));
+        }
+
+        [Fact]
+        public void AdminLogsInFromTheHomeFormIntoTheAdminArea()
+        {
+            Browser b = new Browser();
+            Login(b, "admin", "admin888");
+            Assert.Equal("/Manager/Main.Aspx", b.Address.AbsolutePath);
         }
 
         [Fact]
@@ -391,6 +401,15 @@ namespace Stat.Tests
             Assert.Equal("Succeed!", b.Get("Stat/Web/API/UserLogin.aspx?Uname=" + name + "&Upwd=pw1"));
             b.Get("Stat/Web/API/UserLogin.aspx?Uname=" + name + "&Upwd=pw1&Uurl=/v/WebsiteList.aspx");
             Assert.Equal("/v/WebsiteList.aspx", b.Address.AbsolutePath);
+        }
+
+        [Fact]
+        public void AjaxHandlersAnswer()
+        {
+            Browser b = new Browser();
+            Assert.Matches("^\\d+$", b.Get("MyAJAX/HdfDayRank.ashx?webid=1"));
+            b.Get("MyAJAX/HdfGetIpinfo.ashx?ip=127.0.0.1");
+            Assert.Equal(HttpStatusCode.OK, b.Status);
         }
 
         [Fact]
