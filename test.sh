@@ -4,4 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 # SQL Server 的替代品（MariaDB 和 TDS 服务），测试连它
 bash stubs/SqlServer/start.sh
-dotnet test Stat.slnx
+dotnet build Stat.slnx
+dotnet test Stat.slnx --no-build

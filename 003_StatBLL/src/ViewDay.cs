@@ -21,7 +21,7 @@ namespace Stat.BLL
         {
             List<Model.ViewDay> list = dal.Get(model);
             DateTime today = Convert.ToDateTime(DateTime.Now.ToShortDateString());
-            if (model.StartTime <= today && model.EndTime > today
+            if (model.StartTime <= today && model.EndTime >= today
                 && !list.Exists(x => x.vYear == today.Year && x.vMonth == today.Month && x.vDay == today.Day))
             {
                 StatInfo info = new StatInfo();
