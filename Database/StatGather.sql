@@ -107,14 +107,14 @@ BEGIN
     CALL Stat_ViewClickSelect(Webid, Cells, TableName, IP, Url, t1, t2, 'IFNULL(domain, '''') <> ''''', NULL);
 END$$
 
--- 入口：每个访客（IP、Mac）当天的第一条记录（入口页、来路、搜索引擎由它得出）
+-- 入口：每次访问（Mac、View_Alone）当天的第一条记录（入口页、来路、搜索引擎由它得出）
 CREATE OR REPLACE PROCEDURE Stat_ViewClickLoadEnterByWebid(IN Webid INT, IN Cells TEXT, IN TableName TEXT, IN IP TEXT, IN Url TEXT,
     IN t1 DATETIME, IN t2 DATETIME)
 BEGIN
     DECLARE tbl TEXT DEFAULT IFNULL(Stat.Stat_SqlTable(NULLIF(TableName, '')),
         CONCAT('`View_', YEAR(t1), '_', MONTH(t1), '_', DAYOFMONTH(t1), '`'));
     CALL Stat_ViewClickSelect(Webid, Cells, tbl, IP, Url, t1, t2,
-        CONCAT('id IN (SELECT MIN(e.id) FROM ', tbl, ' e WHERE e.WebId = @p_webid GROUP BY e.IP, e.Mac)'), NULL);
+        CONCAT('id IN (SELECT MIN(e.id) FROM ', tbl, ' e WHERE e.WebId = @p_webid GROUP BY e.Mac, e.View_Alone)'), NULL);
 END$$
 
 -- 受访页面：随机抽取的记录

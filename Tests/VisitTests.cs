@@ -16,7 +16,7 @@ namespace Stat.Tests
     public class VisitTests
     {
         public const string Gather = "Data Source=127.0.0.1,1433;Initial Catalog=StatGather;User ID=sa;Password=sa;Pooling=false";
-        private const string Chrome = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
+        internal const string Chrome = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
         private const string Firefox = "Mozilla/5.0 (X11; Linux x86_64; rv:115.0) Gecko/20100101 Firefox/115.0";
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Stat.Tests
         /// <summary>
         /// 像 count.js 那样请求 Count.ashx：屏幕 1920x1080、24位色、简体中文、页面和来源
         /// </summary>
-        private static string Count(CookieContainer cookies, string wid, string agent, string referrer, string page)
+        internal static string Count(CookieContainer cookies, string wid, string agent, string referrer, string page)
         {
             string q = "wid=" + wid + "&px=1920x1080&cd=24&lg=zh-cn&jv=0&ck=1&cs=UTF-8&url=" + Uri.EscapeDataString(page)
                 + "&ref=" + Uri.EscapeDataString(referrer) + "&t=" + DateTime.Now.Ticks;

@@ -224,11 +224,10 @@ namespace Stat.Tests
         }
 
         /// <summary>
-        /// 在采集库当天的浏览记录表里放入 n 条两分钟前的访问
+        /// 在采集库 t 那天的浏览记录表里放入 n 条 t 时的访问
         /// </summary>
-        private static void Visits(int wid, int n)
+        internal static void Visits(int wid, int n, DateTime t)
         {
-            DateTime t = DateTime.Now.AddMinutes(-2);
             string table = "View_" + t.Year + "_" + t.Month + "_" + t.Day;
             using (SqlConnection c = new SqlConnection(WebSiteFixture.Master.Replace("Catalog=Stat;", "Catalog=StatGather;")))
             {
@@ -259,7 +258,7 @@ namespace Stat.Tests
             Browser b = Member(NewName("mem"));
             string site = NewName("site");
             int wid = AddSite(b, site, "");
-            Visits(wid, 3);
+            Visits(wid, 3, DateTime.Now.AddMinutes(-2));
             foreach (string page in new[] { "Main", "Timeflux", "Hour", "Online", "Referer", "StayPage", "Engine", "Keyword", "EngineList",
                 "Rdomain", "Rpage", "Rclass", "Browser", "System", "Resolve", "Language", "ColorDepth", "Tele", "Province", "vIP",
                 "Returnuser", "Vtop", "Vpage", "Ventrance", "Vexit", "Alexa", "JavaApplets", "ClrVersion", "Column", "Content" })

@@ -30,7 +30,7 @@ namespace Stat.BLL
             DateTime st = et.AddHours(-1 - postpone);
             //明细表按天分表
             st = st < today ? today : st;
-            if (model.StartTime <= st && model.EndTime >= today)
+            if (model.StartTime <= st && model.EndTime > today)
             {
                 StatInfo info = new StatInfo();
                 info.WebID = model.WebID;

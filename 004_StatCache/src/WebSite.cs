@@ -26,7 +26,7 @@ namespace Stat.Cache
         }
         public IList<Model.WebsiteStructure> GetRuleList(int webID)
         {
-            string cacheKey = "WebsiteStructure_" + webID;
+            string cacheKey = "StatRole_" + webID;
             if (HttpContext.Current.Cache.Get(cacheKey) == null)
             {
                 IList<Model.WebsiteStructure> webRuleList = Stat.BLL.WebsiteStructure.GetRuleList(webID);

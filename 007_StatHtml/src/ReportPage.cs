@@ -30,15 +30,15 @@ namespace Stat.Html
         }
 
         /// <summary>
-        /// Ranges over 30 days end the response; this runs in the constructor, when the request
-        /// context for the current call is already present.
+        /// Ranges over 30 days end the response; this runs in the constructor, before the page's
+        /// Response exists, so it writes through the current request context.
         /// </summary>
         public ReportPage()
         {
             if (this.EndTime.Subtract(this.StartTime).TotalDays > 30)
             {
-                Response.Write("请不要手动修改地址栏参数，2个时间差不能够大于30天!");
-                Response.End();
+                HttpContext.Current.Response.Write("请不要手动修改地址栏参数，2个时间差不能够大于30天!");
+                HttpContext.Current.Response.End();
             }
         }
 
@@ -184,7 +184,7 @@ namespace Stat.Html
             get
             {
 
-                DateTime dt = Plugin.Common.Rq_DateTime("et");
+                DateTime dt = Plugin.Common.Rq("et") == "" ? DateTime.MinValue : Plugin.Common.Rq_DateTime("et");
                 DateTime sdt = Convert.ToDateTime(DateTime.Now.AddDays(1).ToShortDateString());
                 if (dt < DateTime.Parse("2000-1-1 00:00:00")) { return sdt; }
                 else if (dt > sdt) { return sdt; }

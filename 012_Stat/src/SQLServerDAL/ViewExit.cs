@@ -20,18 +20,18 @@ namespace Stat.SQLServerDAL
 		public DataTable GetItem(StatInfo model)
 		{
 			model.TableName = "View_" + model.StartTime.Year + "_" + model.StartTime.Month + "_" + model.StartTime.Day;
-			model.Cells = "IP,Mac,ViewTime,UrlPage";
+			model.Cells = "IP,Mac,View_Alone,ViewTime,UrlPage";
 			SqlParameter[] parms = ViewItemParmeters.SetSqlParmeter(model);
 			DataTable clicks = SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringGather(model.GatherID), CommandType.StoredProcedure, "Stat_ViewClickLoadPageByWebid", parms);
 
-			// 每个访客的最后一页，以及每个页面的浏览次数
+			// 每次访问（Mac、View_Alone）的最后一页，以及每个页面的浏览次数
 			Dictionary<string, DataRow> last = new Dictionary<string, DataRow>();
 			Dictionary<string, int> pv = new Dictionary<string, int>();
 			foreach (DataRow dr in clicks.Rows)
 			{
 				string page = dr["UrlPage"].ToString().Trim();
 				pv[page] = pv.ContainsKey(page) ? pv[page] + 1 : 1;
-				string visitor = dr["IP"] + "|" + dr["Mac"];
+				string visitor = dr["Mac"] + "|" + dr["View_Alone"];
 				if (!last.ContainsKey(visitor) || (System.DateTime)dr["ViewTime"] >= (System.DateTime)last[visitor]["ViewTime"])
 					last[visitor] = dr;
 			}

@@ -98,6 +98,7 @@ namespace Stat
             m.CurrentUrl = request.QueryString["url"] ?? (request.UrlReferrer == null ? null : request.UrlReferrer.ToString());
             m.LastUrl = request.QueryString["ref"];
             m.Charset = request.QueryString["cs"];
+            SetRule(m, wid);
             Uri from;
             if (!string.IsNullOrEmpty(m.LastUrl) && Uri.TryCreate(m.LastUrl, UriKind.Absolute, out from))
             {
@@ -125,6 +126,28 @@ namespace Stat
             m.VHour = (byte)now.Hour;
             m.VMinute = now.Minute;
             return m;
+        }
+
+        /// <summary>
+        /// 栏目与内容：站点启用的规则（按排序）中，第一个网址含其规则文字的栏目规则（类型1）与内容规则（类型0）
+        /// </summary>
+        private static void SetRule(Stat.Model.ViewClick m, int wid)
+        {
+            foreach (Stat.Model.WebsiteStructure rule in myWebsite.GetRuleList(wid))
+            {
+                if (rule.IsUse != 1 || string.IsNullOrEmpty(rule.Rule) || m.CurrentUrl == null || !m.CurrentUrl.Contains(rule.Rule))
+                {
+                    continue;
+                }
+                if (rule.Type == 1 && m.CoId == 0)
+                {
+                    m.CoId = rule.id;
+                }
+                else if (rule.Type == 0 && m.CtId == 0)
+                {
+                    m.CtId = rule.id;
+                }
+            }
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace Stat.web.v
                 string url_Clear;
                 url_Clear = "http://" + Stat.BLL.WebSites.GetGatherServerUrl(info.Webid) + "/API/Clearsitecache.ashx?webid=" + info.Webid;
                 //清除服务器数据
-                Server.Execute(url_Clear);
+                new System.Net.WebClient().DownloadString(url_Clear);
                 Common.Alert("操作成功！", "WebsiteStructure.aspx?wid=" + info.Webid);
             }
             else

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Clearsitecache.ashx.cs" Class="Stat.web.API.Clearsitecache" %>
