@@ -26,7 +26,7 @@ CREATE TABLE IF NOT EXISTS Stat_Users (
     UserQQ VARCHAR(50) NOT NULL DEFAULT '',
     AddTime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
     SystemID INT NOT NULL DEFAULT 0,
-    KEY IX_Stat_Users_UserName (UserName)
+    UNIQUE KEY IX_Stat_Users_UserName (UserName)
 ) DEFAULT CHARSET = utf8mb4;
 
 -- 网站
@@ -853,7 +853,8 @@ END$$
 CREATE OR REPLACE PROCEDURE Stat_UserInsert(IN UserName TEXT, IN UserPwd TEXT, IN UserState TINYINT, IN UserGroup TINYINT,
     IN UserEmail TEXT, IN UserQQ TEXT, IN UserId INT, IN UserPower TEXT)
 BEGIN
-    INSERT INTO Stat_Users (UserName, UserPwd, UserPower, UserEmail, UserState, UserGroup, UserQQ, AddTime)
+    -- 用户名已被占用时不插入（唯一键），影响的行数为 0
+    INSERT IGNORE INTO Stat_Users (UserName, UserPwd, UserPower, UserEmail, UserState, UserGroup, UserQQ, AddTime)
     VALUES (UserName, IFNULL(UserPwd, ''), IFNULL(UserPower, ''), IFNULL(UserEmail, ''), IFNULL(UserState, 1),
             IFNULL(UserGroup, 0), IFNULL(UserQQ, ''), NOW());
 END$$
@@ -868,11 +869,11 @@ BEGIN
     SELECT COUNT(*) INTO uCount FROM Stat_Users u WHERE u.UserName = UserName;
 END$$
 
--- 修改资料：密码、邮箱、QQ、状态
+-- 修改资料：密码（为空时不改）、邮箱、QQ、状态
 CREATE OR REPLACE PROCEDURE Stat_UserUpdate(IN UserName TEXT, IN UserPwd TEXT, IN UserState TINYINT, IN UserGroup TINYINT,
     IN UserEmail TEXT, IN UserQQ TEXT, IN UserId INT, IN UserPower TEXT)
 BEGIN
-    UPDATE Stat_Users u SET u.UserPwd = IFNULL(UserPwd, ''), u.UserEmail = IFNULL(UserEmail, ''), u.UserQQ = IFNULL(UserQQ, ''),
+    UPDATE Stat_Users u SET u.UserPwd = IF(IFNULL(UserPwd, '') = '', u.UserPwd, UserPwd), u.UserEmail = IFNULL(UserEmail, ''), u.UserQQ = IFNULL(UserQQ, ''),
         u.UserState = IFNULL(UserState, 1)
     WHERE u.UserId = UserId;
 END$$

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -122,6 +125,11 @@ namespace Stat.Tests
             list.Click("<td>", "修改");
             Assert.Contains("操作成功", list.Submit("btnEditSave", "txtFoot", foot));
             Assert.Contains(foot, new Browser().Get("Default.aspx"));
+            // 不改动再保存一次：多行文本框的文字不变
+            list.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
+            Assert.Contains("操作成功", list.Submit("btnEditSave"));
+            list.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
+            Assert.Contains("\n" + foot + "</textarea>", list.Html);
         }
 
         [Fact]
@@ -222,6 +230,55 @@ namespace Stat.Tests
             Delete(list, ">" + name + "<");
         }
 
+        /// <summary>
+        /// 用户登录（首页的登录表单）后到站点列表
+        /// </summary>
+        private static bool LogsIn(string name, string pwd)
+        {
+            Browser b = new Browser();
+            string code = b.CheckCode();
+            b.Post("Login.aspx", new Dictionary<string, string> { { "txtUserName", name }, { "txtUserPwd", pwd }, { "txtCheckCode", code } });
+            return b.Address.AbsolutePath.EndsWith("/v/WebsiteList.aspx");
+        }
+
+        [Fact]
+        public void SavingAUserWithEmptyPasswordBoxesKeepsThePassword()
+        {
+            string name = NewName("usr");
+            Browser member = WebMemberTests.Member(name);
+            Assert.Contains("修改成功", new WebForm(member, "v/MemberCenter.aspx").Submit("btnSaveUserInfo", "txtOldPWD", "pass123", "txtUQQ", "54321"));
+            Assert.True(LogsIn(name, "pass123"));
+
+            Browser b = Admin(AdminName, AdminPwd);
+            Edit(new WebForm(b, "Manerger/MUserList.aspx?w=" + name), ">" + name + "<", "btnSaveUser", "txtUEmail", "kept@example.com");
+            Assert.True(LogsIn(name, "pass123"));
+
+            string admin = NewName("adm");
+            WebForm f = new WebForm(b, "Manager/Master.aspx?ac=add");
+            Assert.Contains("添加成功", f.Submit("btnSaveUser", "txtUserName", admin, "txtUserPWD1", "pw1234", "txtUserPWD2", "pw1234"));
+            Edit(f.Open("Manager/Master.aspx?w=" + admin), admin, "btnSaveUser", "txtUEmail", "kept@example.com");
+            Assert.Contains("系统管理", Admin(admin, "pw1234").Get("Manerger/Main.aspx"));
+        }
+
+        [Fact]
+        public void TheNewsEditorUploadsPicturesOnly()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), NewName("up"));
+            Directory.CreateDirectory(dir);
+            string gif = Path.Combine(dir, "a.gif"), txt = Path.Combine(dir, "a.txt");
+            File.WriteAllBytes(gif, Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7"));
+            File.WriteAllText(txt, "text");
+            string url = WebSiteFixture.Url + "News/Web/kindeditor/php/upload.aspx?id=content1&imgTitle=t&imgWidth=1&imgHeight=1&imgBorder=0";
+            string html = Encoding.UTF8.GetString(new WebClient().UploadFile(url, gif));
+            Match m = Regex.Match(html, "parent\\.KE\\.plugin\\['image'\\]\\.insert\\('content1', '\\.\\./\\.\\./upfile/([^']+)','t',1,1,0\\);");
+            Assert.True(m.Success, html);
+            string stored = Path.Combine(WebSiteFixture.Root, "017_Statweb/src/News/Web/upfile", m.Groups[1].Value);
+            Assert.Equal(File.ReadAllBytes(gif), File.ReadAllBytes(stored));
+            File.Delete(stored);
+            Assert.Contains("只能上传图片", Encoding.UTF8.GetString(new WebClient().UploadFile(url, txt)));
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void ATrackedSiteGetsAViewerAccountThatSeesIt()
         {
@@ -265,6 +322,19 @@ namespace Stat.Tests
             Assert.Contains(bad, b.Get("Manager/ShowError.aspx"));
             Assert.Contains("Cache键名", b.Get("Manager/ShowCache.aspx"));
             Assert.Contains("stat_users", b.Get("Manager/ShowDatabase.aspx").ToLower());
+            // 采集库：从地址，或在下拉列表中选择，列出它的表和第一个表的记录
+            string table = "view_" + DateTime.Now.Year + "_" + DateTime.Now.Month + "_" + DateTime.Now.Day;
+            string rows = b.Get("Manager/ShowDatabase.aspx?s=1&t=" + table);
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Matches("<option selected=\"selected\" value=\"\\w+\">" + table + "<", rows);
+            WebForm db = new WebForm(b, "Manager/ShowDatabase.aspx");
+            Dictionary<string, string> d = Browser.Hidden(db.Html);
+            d["__EVENTTARGET"] = db.Name("ddlBase");
+            d[db.Name("ddlBase")] = "1";
+            string gather = b.Post("Manager/ShowDatabase.aspx", d);
+            Assert.Equal(HttpStatusCode.OK, b.Status);
+            Assert.Contains("view_", gather.ToLower());
+            Assert.DoesNotContain("stat_users", gather.ToLower());
             Assert.Contains("【站点】 活跃总数", b.Get("Manager/ShowActive.aspx?k=website&t=" + DateTime.Now.ToString("yyyy-MM-dd")));
             b.Get("Manager/ShowAppRuned.aspx");
             b.Get("Manager/showconsult.aspx");

@@ -223,6 +223,8 @@ namespace Stat.Tests
             Assert.Equal("ok", b.Get("web/MyAJAX/hdCheckUser.ashx?t=Reg&n=" + name));
             Assert.Contains("注册成功", Register(b, name, "pass123", name + "@example.com"));
             Assert.Equal("0", b.Get("web/MyAJAX/hdCheckUser.ashx?t=Reg&n=" + name));
+            Assert.Contains("操作失败", Register(new Browser(), name, "other1", name + "@example.com"));
+            Assert.Single(WebSiteFixture.Proc("Stat_UserLoadByUserName", "@UserName", name).Rows);
         }
 
         [Fact]
@@ -396,11 +398,14 @@ namespace Stat.Tests
         {
             Browser b = new Browser();
             string name = NewName("api");
-            Assert.Equal("ok", b.Get("Stat/Web/API/AddWebsite.ashx?uName=" + name + "&uPwd=pw1&wName=site&wUrl=http://example.com/&wShowStype=p1"));
+            Assert.Equal("ok", b.Get("Stat/Web/API/AddWebsite.ashx?uName=" + name + "&uPwd=pw1&wName=" + name + "&wUrl=http://example.com/&wShowStype=p1"));
             Assert.StartsWith("错误：该用户已经存在", b.Get("Stat/Web/API/AddWebsite.ashx?uName=" + name + "&uPwd=pw1&wName=site2"));
             Assert.Equal("Succeed!", b.Get("Stat/Web/API/UserLogin.aspx?Uname=" + name + "&Upwd=pw1"));
             b.Get("Stat/Web/API/UserLogin.aspx?Uname=" + name + "&Upwd=pw1&Uurl=/v/WebsiteList.aspx");
             Assert.Equal("/v/WebsiteList.aspx", b.Address.AbsolutePath);
+            // 站点在开放的采集服务器上：可以取统计代码
+            object wid = WebSiteFixture.Proc("Stat_WebsitesLoadByKey", "@key", name).Rows[0]["WebId"];
+            Assert.Contains("/count.js?wid=" + wid, b.Get("v/statCode.aspx?wid=" + wid));
         }
 
         [Fact]
@@ -410,6 +415,13 @@ namespace Stat.Tests
             Assert.Matches("^\\d+$", b.Get("MyAJAX/HdfDayRank.ashx?webid=1"));
             b.Get("MyAJAX/HdfGetIpinfo.ashx?ip=127.0.0.1");
             Assert.Equal(HttpStatusCode.OK, b.Status);
+            string site = NewName("ajax");
+            WebSiteFixture.Proc("Stat_WebSitesInsert", "@WebName", site, "@WebUrl", "http://" + site + ".test/", "@WebState", 1,
+                "@UserId", 0, "@IsCodeLock", 0, "@ViewStype", 0, "@ShowStype", "p1", "@OpenItem", "", "@GatherServerID", 1, "@webid", 0);
+            object wid = WebSiteFixture.Proc("Stat_WebsitesLoadByKey", "@key", site).Rows[0]["WebId"];
+            Assert.Equal("ok", b.Get("MyAJAX/HdUpdateShowStype.ashx?webid=" + wid + "&stype=t3"));
+            Assert.Equal("t3", WebSiteFixture.Proc("Stat_WebsitesLoadByKey", "@key", site).Rows[0]["ShowStype"]);
+            Assert.Equal("out", b.Get("MyAJAX/HdUpdateShowStype.ashx?webid=0&stype=t3"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@
 <head runat="server">
 <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
 <title></title>
+<script type="text/javascript" src="PImgPlayer.js"></script>
 </head>
 <body>
 <div id="nav"><asp:Literal ID="ltrNav" runat="server" /></div>

@@ -24,6 +24,13 @@ namespace Stat.web.Manager
             {
                 Initialize();
             }
+        }
+
+        /// <summary>
+        /// 列出数据：在选择数据库的事件重新填写表之后
+        /// </summary>
+        protected void Page_PreRender(object sender, EventArgs e)
+        {
             GetList();
         }
         #endregion
@@ -34,12 +41,12 @@ namespace Stat.web.Manager
         /// </summary>
         private void Initialize()
         {
-            FilldllTables();
             ddlBase.SelectedIndex = -1;
             if (ddlBase.Items.FindByValue(Common.Rq("s")) != null)
             {
                 ddlBase.Items.FindByValue(Common.Rq("s")).Selected = true;
             }
+            FilldllTables();
             ddlTables.SelectedIndex = -1;
             if (ddlTables.Items.FindByText(Common.Rq("t")) != null)
             {

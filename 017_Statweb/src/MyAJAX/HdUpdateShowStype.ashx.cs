@@ -12,6 +12,7 @@ namespace Stat.web.MyAJAX
         
         public void ProcessRequest (HttpContext context) {
             context.Response.ContentType = "text/plain";
+            context.Response.Write(UpdateShowStype(Stat.Plugin.Common.Rq_Int("webid"), Stat.Plugin.Common.Rq("stype")));
         }
 
 

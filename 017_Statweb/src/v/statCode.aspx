@@ -2,5 +2,4 @@
 <asp:Content ContentPlaceHolderID="cpMain" runat="server">
 <p>请将以下代码放到网页中：</p>
 <textarea id="txtCode" rows="3" cols="100" readonly="readonly">&lt;script type="text/javascript" src="http://<%= ServerUrl %>/count.js?wid=<%= WebId %>"&gt;&lt;/script&gt;</textarea>
-<asp:Literal ID="ltrShowTypeList" runat="server" />
 </asp:Content>

@@ -55,6 +55,7 @@ namespace Stat.web.API
                 webModel.IsReFresh = (Common.Rq("wIsReFresh") == "1" ? 1 : 0) == 1;
                 webModel.IsCodeLock = (Common.Rq("wIsLock") == "1" ? 1 : 0) == 1;
                 webModel.ShowStype = Common.Rq("wShowStype");
+                webModel.GatherServerID = Stat.BLL.GatherServer.Get_IsOpen_GathServerID();
 
 
                 if (webModel.WebName.Length == 0)
