@@ -133,6 +133,31 @@ namespace Stat.Tests
         }
 
         [Fact]
+        public void ThePasswordMd5ChoiceIsKeptAndNewUsersAreStoredByIt()
+        {
+            WebForm form = new WebForm(Admin(AdminName, AdminPwd), "Manerger/MWebConfig.aspx");
+            string md5 = BitConverter.ToString(System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("pass123"))).Replace("-", "");
+            try
+            {
+                foreach (string choice in new[] { "1", "0" })
+                {
+                    form.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
+                    Assert.Contains("操作成功", form.Submit("btnEditSave", "rBtnIsMD5", choice));
+                    form.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
+                    Assert.Equal(choice, form.Fields()[form.Name("rBtnIsMD5")]);
+                    string name = NewName("md5");
+                    WebMemberTests.Member(name);
+                    Assert.Equal(choice == "1" ? md5 : "pass123", WebSiteFixture.Proc("Stat_UserLoadByUserName", "@UserName", name).Rows[0]["UserPwd"].ToString(), true);
+                }
+            }
+            finally
+            {
+                form.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
+                form.Submit("btnEditSave", "rBtnIsMD5", "0");
+            }
+        }
+
+        [Fact]
         public void CompanyTextsSaveAndShowOnTheCompanyPages()
         {
             Browser b = Admin(AdminName, AdminPwd);

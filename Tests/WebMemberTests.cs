@@ -32,7 +32,7 @@ namespace Stat.Tests
         /// <summary>
         /// 页面上的表单字段：文本、隐藏、选中的单选和复选、文本区、下拉选中项
         /// </summary>
-        private Dictionary<string, string> Fields()
+        internal Dictionary<string, string> Fields()
         {
             Dictionary<string, string> d = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input\\s[^>]*>"))

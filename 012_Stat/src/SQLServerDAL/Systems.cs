@@ -83,7 +83,7 @@ namespace Stat.SQLServerDAL
         {
             model.Deferred = model.Deferred < 1000 ? 1000 : model.Deferred;
 
-            model.Expansion += model.IpTaskMode + "‖" + model.Deferred + "‖";
+            model.Expansion += model.IpTaskMode + "‖" + (model.IsUserPwdMD5 ? "1" : "0") + "‖" + model.Deferred + "‖";
             model.Expansion += model.GatherServer + "‖";
             SqlParameter[] parms = GetParmeters();
             parms[0].Value = model.WebName;
@@ -185,6 +185,7 @@ namespace Stat.SQLServerDAL
                     string[] obj1 = sValue.Split(new string[] { "‖" }, StringSplitOptions.None);
 
                     model.IpTaskMode = obj1[0] == "" ? 0 : Convert.ToInt32(obj1[0]);
+                    model.IsUserPwdMD5 = obj1[1] == "1";
                     model.Deferred = obj1[2] == "" ? 3000 : Convert.ToDouble(obj1[2]);
                     model.Deferred = model.Deferred < 2000 ? 2000 : model.Deferred;
                     model.GatherServer = obj1[3];
