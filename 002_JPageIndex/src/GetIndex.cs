@@ -36,6 +36,7 @@ namespace JPageIndex
         {
             string strHTML = string.Empty;
             int PageCount = RecordCount % PageSize == 0 ? RecordCount / PageSize : RecordCount / PageSize + 1;
+            PageCount = PageCount < 1 ? 1 : PageCount;
             PageIndex = PageIndex > PageCount ? PageCount : PageIndex;
 
             strHTML += "<div class=\"cp_PageIndex\">";
