@@ -141,9 +141,17 @@ namespace JPageIndex
             SqlCommand cmd = new SqlCommand(ProcedureName, conn);
             cmd.CommandType = CommandType.StoredProcedure;
             conn.Open();
-            SetCommandParmeter(tableName, Fields, sqlWhere, SortField, SortType, PageSize, PageIndex, cmd);
+            try
+            {
+                SetCommandParmeter(tableName, Fields, sqlWhere, SortField, SortType, PageSize, PageIndex, cmd);
 
-            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                conn.Close();
+                throw;
+            }
         }
 
         /// <summary>
