@@ -60,6 +60,11 @@ namespace Stat.BLL
                     break;
                 }
             }
+            if (stmp.MailName == null || stmp.MailName.IndexOf("@") < 0 || stmp.MailContent == null)
+            {
+                Common.Alert("发送失败！邮件设置不可用。");
+                return;
+            }
             stmp.UserName = stmp.MailName.Substring(0, stmp.MailName.IndexOf("@"));
             stmp.Title = model.UserName + " 您成功找回密码。";
             stmp.MailContent = stmp.MailContent.Replace("{用户名}", model.UserName);
@@ -85,7 +90,12 @@ namespace Stat.BLL
             }
             catch (System.Exception ex)
             {
-                Common.Alert("发送失败！" + ex.Message.ToString() + ex.Source.ToString());
+                Common.Alert("发送失败！" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message + ex.Source));
+            }
+            finally
+            {
+                mm.Dispose();
+                sc.Dispose();
             }
         }
         private static int NextSecureNumber(int min, int max)
