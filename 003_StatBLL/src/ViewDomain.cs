@@ -56,7 +56,7 @@ namespace Stat.BLL
                 HttpContext.Current.Cache.Insert(cacheKey, list, null, DateTime.MaxValue, TimeSpan.FromSeconds(10), System.Web.Caching.CacheItemPriority.Low, null);
                 return list;
             }
-            return (List<StatItem>)HttpContext.Current.Cache.Get(cacheKey);
+            return (List<StatItem>)objModel;
         }
         /// <summary>
         /// 获取页面日访信息
