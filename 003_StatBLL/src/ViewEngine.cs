@@ -34,7 +34,8 @@ namespace Stat.BLL
 
             // The cache key joins site, date range, engine id and keyword, so each filter
             // combination is cached on its own. Null fields become empty parts of the key.
-            if (System.Web.HttpContext.Current.Cache.Get(item) == null)
+            object cached = System.Web.HttpContext.Current.Cache.Get(item);
+            if (cached == null)
             {
                 List<StatItem>  statItem = dal.GetList(model);
                 // When no stored multi-day totals exist, the report is rebuilt from the single-day
@@ -53,9 +54,8 @@ namespace Stat.BLL
                 return statItem;
             }
 
-            // Unboxes the cached value, which can be empty or already evicted after the check on
-            // line 39; in that case the method returns null.
-            return (List<StatItem>)System.Web.HttpContext.Current.Cache.Get(item);
+            // Unboxes the cached value read once above, so a later eviction cannot affect it.
+            return (List<StatItem>)cached;
         }
 
         /// <summary>
