@@ -31,6 +31,10 @@ namespace Stat.Cache
                     str = adList[0].Code;
                     HttpContext.Current.Cache.Insert(cacheName, str, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 // With no ads, an empty string is returned uncached, so the query repeats on every
                 // call.
                 return str;
@@ -58,6 +62,10 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return flList;
             }
             return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
@@ -81,6 +89,10 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return flList;
             }
             return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
@@ -102,6 +114,10 @@ namespace Stat.Cache
                 if (flList != null)
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
+                }
+                else
+                {
+                    fileDependency.Dispose();
                 }
                 return flList;
             }
@@ -126,6 +142,10 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return flList;
             }
             return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
@@ -148,6 +168,10 @@ namespace Stat.Cache
                 if (flList != null)
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
+                }
+                else
+                {
+                    fileDependency.Dispose();
                 }
                 return flList;
             }
@@ -175,6 +199,10 @@ namespace Stat.Cache
                 if (flList != null)
                 {
                     HttpContext.Current.Cache.Insert(cacheName, flList, fileDependency, System.DateTime.MaxValue, System.TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
+                }
+                else
+                {
+                    fileDependency.Dispose();
                 }
                 return flList;
             }
