@@ -30,6 +30,10 @@ namespace Stat.Cache
                     // as one day.
                     HttpContext.Current.Cache.Insert(cacheKey, com, fileDependency, DateTime.MaxValue, TimeSpan.FromHours(24), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return com;
             }
             return (IList<Model.Company>)HttpContext.Current.Cache.Get(cacheKey);
