@@ -78,9 +78,9 @@ namespace Stat.Cache
                 // queries the database again.
                 if (sm != null && sm.Count > 0)
                 {
-                    // Application.Add appends another value under the same key instead of
-                    // replacing it, and this runs on every cache refill.
-                    HttpContext.Current.Application.Add("GatherServer", sm[0].GatherServer);
+                    // The indexer replaces any earlier value under the same key, and this runs
+                    // on every cache refill.
+                    HttpContext.Current.Application["GatherServer"] = sm[0].GatherServer;
                     // NotRemovable keeps memory pressure from evicting settings. The Sys.txt
                     // marker or the one-day sliding window can still drop them.
                     HttpContext.Current.Cache.Insert("Config", sm, fileDependency, DateTime.MaxValue, TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.NotRemovable, null);
@@ -88,6 +88,7 @@ namespace Stat.Cache
                 }
                 else
                 {
+                    fileDependency.Dispose();
                     return null;
                 }
             }
@@ -195,9 +196,9 @@ namespace Stat.Cache
         public bool SetupIpTaskMode()
         {
             // When settings are missing, the Application value set by an earlier call is kept. If
-            // none was ever set, the ToString below throws.
+            // none was ever set, the check below returns false.
             if (GetConfig() != null) { HttpContext.Current.Application["IpTaskMode"] = GetConfig()[0].IpTaskMode; }
-            if (HttpContext.Current.Application["IpTaskMode"].ToString() == "1")
+            if (Convert.ToString(HttpContext.Current.Application["IpTaskMode"]) == "1")
             { return true; }
             return false;
         }
