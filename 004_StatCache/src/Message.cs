@@ -18,7 +18,8 @@ namespace Stat.Cache
         public IList<Model.Message> Get(int s)
         {
             string cacheKey = "Message_" + s;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "Message.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -32,9 +33,13 @@ namespace Stat.Cache
                     // one day.
                     HttpContext.Current.Cache.Insert(cacheKey, meg, fileDependency, DateTime.MaxValue, TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return meg;
             }
-            return (IList<Model.Message>)HttpContext.Current.Cache.Get(cacheKey);
+            return (IList<Model.Message>)cached;
         }       
     }
 
