@@ -33,6 +33,10 @@ namespace Stat.Cache
                     // the marker file or memory pressure ever evicts the entry.
                     HttpContext.Current.Cache.Insert(cacheKey, nL, fileDependency, DateTime.MaxValue, TimeSpan.FromDays(1), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return nL;
             }
             else
