@@ -27,6 +27,10 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheKey, news, fileDependency, DateTime.MaxValue, TimeSpan.FromMinutes(10), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return news;
             }
             return (IList<Model.News>)HttpContext.Current.Cache.Get(cacheKey);
@@ -37,7 +41,9 @@ namespace Stat.Cache
             // The key covers sort type, page index and page size only. The filter fields of
             // newsModel play no part, so two different filters on the same page share one entry.
             string cacheKey = "News_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cachedList = HttpContext.Current.Cache.Get(cacheKey);
+            object cachedCount = HttpContext.Current.Cache.Get(cacheKey + "_RecordCount");
+            if (cachedList == null || cachedCount == null)
             {
                 string fullPath = "/CacheTxt/" + "News.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -49,16 +55,19 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheKey, news, fileDependency, DateTime.MaxValue, TimeSpan.FromHours(24), System.Web.Caching.CacheItemPriority.Low, null);
                     // The record count has no file dependency and slides half an hour longer, so
-                    // it can outlive the list entry. The list is checked first so that the count
-                    // is read back only on a hit.
+                    // it can outlive the list entry. Both entries are checked so that the count
+                    // is read back only when both are present.
                     HttpContext.Current.Cache.Insert(cacheKey + "_RecordCount", pageModel.RecordCount,null,DateTime.MaxValue,TimeSpan.FromHours(24.5),System.Web.Caching.CacheItemPriority.Normal,null);
+                }
+                else
+                {
+                    fileDependency.Dispose();
                 }
                 return news;
             }
-            // This throws if the list is still cached but its count entry was evicted, because the
-            // result of Get is null here.
-            pageModel.RecordCount = int.Parse(HttpContext.Current.Cache.Get(cacheKey + "_RecordCount").ToString());
-            return (IList<Model.News>)HttpContext.Current.Cache.Get(cacheKey);
+            // Both the list and its count entry were found in the cache above.
+            pageModel.RecordCount = int.Parse(cachedCount.ToString());
+            return (IList<Model.News>)cachedList;
 
         }
     }
