@@ -26,6 +26,10 @@ namespace Stat.Cache
                 {
                     HttpContext.Current.Cache.Insert(cacheKey, notify, fileDependency, DateTime.MaxValue, TimeSpan.FromMinutes(10), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return notify;
             }
             return (IList<Model.Notify>)HttpContext.Current.Cache.Get(cacheKey);
@@ -36,7 +40,9 @@ namespace Stat.Cache
             // Only sort type and paging make up the key. The filter in notieModel is ignored, so
             // different filters share a cached page.
             string cacheKey = "Notify_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cachedList = HttpContext.Current.Cache.Get(cacheKey);
+            object cachedCount = HttpContext.Current.Cache.Get(cacheKey + "_RecordCount");
+            if (cachedList == null || cachedCount == null)
             {
                 string fullPath = "/CacheTxt/" + "Notify.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -51,11 +57,15 @@ namespace Stat.Cache
                     // list that the marker cleared, or be evicted on its own.
                     HttpContext.Current.Cache.Insert(cacheKey + "_RecordCount", pageModel.RecordCount, null, DateTime.MaxValue, TimeSpan.FromHours(24.5), System.Web.Caching.CacheItemPriority.Normal, null);
                 }
+                else
+                {
+                    fileDependency.Dispose();
+                }
                 return notify;
             }
-            // A list hit whose count entry has gone throws a NullReferenceException at this point.
-            pageModel.RecordCount = int.Parse(HttpContext.Current.Cache.Get(cacheKey + "_RecordCount").ToString());
-            return (IList<Model.Notify>)HttpContext.Current.Cache.Get(cacheKey);
+            // A list hit whose count entry has gone is reloaded from the database above.
+            pageModel.RecordCount = int.Parse(cachedCount.ToString());
+            return (IList<Model.Notify>)cachedList;
 
         }
     }
