@@ -55,11 +55,10 @@ namespace Stat.BLL.Report
                 }
             }
 
-            // The totals row is sorted along with the items. With non-negative counts its sum is
-            // at least any single item's, so it normally stays first.
+            // Only the item rows are sorted, so the totals row stays first.
             if (rItemList.Count > 2)
             {
-                rItemList.Sort((x, y) => { return y.PvCount.CompareTo(x.PvCount); });
+                rItemList.Sort(1, rItemList.Count - 1, Comparer<StatItem>.Create((x, y) => { return y.PvCount.CompareTo(x.PvCount); }));
             }
             return rItemList;
         }
