@@ -98,9 +98,9 @@ namespace Stat.BLL.Report
                     listReturn.Add(row);
                 }
             }
-            // Rows are reordered by page views only when there are more than two keyword rows; the
+            // Rows are reordered by page views only when there is more than one keyword row; the
             // total row is placed at index 0 afterwards either way.
-            if (listReturn.Count > 2)
+            if (listReturn.Count > 1)
             {
                 listReturn.Sort((x, y) => y.PvCount.CompareTo(x.PvCount));
             }
