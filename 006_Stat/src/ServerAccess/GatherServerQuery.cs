@@ -82,18 +82,26 @@ namespace ServerAccess
 		{
 			// Reports availability only: true when OpenConnection returns a non-null connection,
 			// false otherwise.
-			if (DataAccess.SqlHelper2.OpenConnection(App.Stats.Base64.Decode("RwBhAHQAaABlAHIA")) != null)
+			SqlConnection connection = DataAccess.SqlHelper2.OpenConnection(App.Stats.Base64.Decode("RwBhAHQAaABlAHIA"));
+			if (connection != null)
 			{
-				return true;
+				using (connection)
+				{
+					return true;
+				}
 			}
 			return false;
 		}
 		
 		public bool HasMasterServer()
 		{
-			if (DataAccess.SqlHelper2.OpenConnection(App.Stats.Base64.Decode("TQBhAHMAdABlAHIA")) != null)
+			SqlConnection connection = DataAccess.SqlHelper2.OpenConnection(App.Stats.Base64.Decode("TQBhAHMAdABlAHIA"));
+			if (connection != null)
 			{
-				return true;
+				using (connection)
+				{
+					return true;
+				}
 			}
 			return false;
 		}
