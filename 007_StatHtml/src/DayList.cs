@@ -11,9 +11,9 @@ namespace Stat.Html
         {
 
             int st = (pageIndex - 1) * pageSize;
-            st = st > list.Count ? list.Count : st;
+            st = list != null && st > list.Count ? list.Count : st;
             int et = st + pageSize;
-            et = (et) > list.Count ? list.Count : (et);
+            et = list != null && (et) > list.Count ? list.Count : (et);
             StringBuilder sb = new StringBuilder();
             if (list != null && list.Count > 0)
             {
