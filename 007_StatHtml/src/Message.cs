@@ -34,10 +34,10 @@ namespace Stat.Html
                 html.Append(HttpUtility.HtmlEncode(list[i].content));
                 html.Append("</div>");
                 html.Append("<div class=\"msgRenew\">");
-                // Source is appended without encoding, unlike the title, author and content.
+                // Source is appended with encoding, like the title, author and content.
                 if (list[i].Source != null)
                 {
-                    html.Append(list[i].Source);
+                    html.Append(HttpUtility.HtmlEncode(list[i].Source));
                 }
                 html.Append("</div>\t");
                 html.Append("</DIV>");
