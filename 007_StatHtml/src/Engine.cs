@@ -184,7 +184,7 @@ namespace Stat.Html
             return sb.ToString();
         }
 
-        private static string GetHref(string url)
+        internal static string GetHref(string url)
         {
             if (string.IsNullOrEmpty(url))
             {

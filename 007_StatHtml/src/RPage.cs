@@ -87,7 +87,7 @@ namespace Stat.Html
                     {
                         str.Append(" <td align=\"center\" height=\"23\">" + i + "</td>");
                     }
-                    str.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt[i].Name)) + "</strong></a></td>");
+                    str.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt[i].Name)) + "</strong></a></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt[i].PvCount + "</strong></span></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\">" + dt[i].IpCount + "</span></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\">" + dt[i].UvCount + "</span></td>");
@@ -164,7 +164,7 @@ namespace Stat.Html
                     {
                         str.Append(" <td align=\"center\" height=\"23\">" + i + "</td>");
                     }
-                    str.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt[i].Name)) + "</strong></a></td>");
+                    str.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt[i].Name)) + "</strong></a></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt[i].PvCount + "</strong></span></td>");
                     // The width keeps one decimal, e.g. "12.3", while the label keeps two.
                     str.Append(" <td align=\"left\" ><img src=\"Images/bar4.gif\" height=\"10\" width=\"" + dt[i].Percent.ToString("0.0") + "\" />&nbsp;" + dt[i].Percent.ToString("0.00") + "%</td>");
