@@ -42,17 +42,15 @@ namespace Stat.Html
         }
         private static string GetCurrentMonthLink(int webid)
         {
-            // Runs from the first of the current month to its last day. For example, in February
-            // 2024 st is 2/1, st.AddMonths(1) is 3/1, and one day back gives 2/29, so leap years
-            // are handled. This differs from the today link, whose end date is the day after.
+            // Runs from the first of the current month to the first of the next month. For example,
+            // in February 2024 st is 2/1 and st.AddMonths(1) is 3/1, so leap years are handled.
+            // This matches the today link, whose end date is the day after the last day shown.
             DateTime st = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             string stString = st.ToShortDateString();
             DateTime et = st.AddMonths(1);
-            DateTime efn = et.AddDays(-1);
-            string efnString = efn.ToShortDateString();
 
             StringBuilder fnMonthLink = new StringBuilder();
-            string currentMonth = "?wid=" + webid + "&st=" + stString + "&et=" + efnString;
+            string currentMonth = "?wid=" + webid + "&st=" + stString + "&et=" + et.ToShortDateString();
             fnMonthLink.Append("<a href=\"" + currentMonth + "\">本月</a>");
 
             return fnMonthLink.ToString();
