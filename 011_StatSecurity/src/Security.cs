@@ -360,9 +360,9 @@ namespace Stat.Security
             {
                 if (webInfo.OpenItem != null)
                 {
-                    webInfo.OpenItem = "," + webInfo.OpenItem + ",";
+                    string openItem = "," + webInfo.OpenItem + ",";
 
-                    if (webInfo.OpenItem.IndexOf("," + power + ",") > -1)
+                    if (openItem.IndexOf("," + power + ",") > -1)
                     {
                     
                         return true;
@@ -386,7 +386,8 @@ namespace Stat.Security
         private Stat.Model.WebSites GetWebSiteInfo(int webid)
         {
             string cacheKey = "Website_" + webid;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            Stat.Model.WebSites cached = (Stat.Model.WebSites)HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 Stat.Model.WebSites webinfo = dalSite.Get(webid);
                 if (webinfo != null)
@@ -396,7 +397,7 @@ namespace Stat.Security
                 }
                 return webinfo;
             }
-            return (Stat.Model.WebSites)HttpContext.Current.Cache.Get(cacheKey);
+            return cached;
         }
 
         /// <summary>
