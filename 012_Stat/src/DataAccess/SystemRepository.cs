@@ -1,7 +1,7 @@
 /*
  * Saves, edits, deletes and loads settings records through stored procedures, and counts active
  * sites, addresses and keywords since a given time. Insert and Update send the scalar settings as
- * typed parameters. They also append IpTaskMode, an IsUserPwdMD5 flag, Deferred and SystemMD5 to
+ * typed parameters. They also write IpTaskMode, an IsUserPwdMD5 flag, Deferred and SystemMD5 into
  * Expansion, each followed by the same separator. LoadFromDataRow splits that column on the
  * separator and reads the first four parts by position, so the write and read order must change
  * together. Every read goes through LoadListFromSql, and every command runs through SQLHelper.
@@ -44,10 +44,10 @@ namespace Stat.DataAccess {
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABTAHQAYQB0AA=="), SqlDbType.NVarChar)).Value = model.Stat;
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABXAGUAYgBDAG8AcAB5AA=="), SqlDbType.NVarChar)).Value = model.WebCopy;
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABTAGgAbwB3AEkARAA="), SqlDbType.Int)).Value = model.ShowID;
-            // Appends to whatever Expansion already holds, so the caller's model keeps the extra
+            // Replaces whatever Expansion already holds, so the caller's model keeps the packed
             // text after the call. The order IpTaskMode, flag, Deferred must match Param[0] to
             // Param[2] in LoadFromDataRow.
-            model.Expansion = model.Expansion + model.IpTaskMode + StringDecoder.Decoder.Decode("FiA=") + (model.IsUserPwdMD5 ? StringDecoder.Decoder.Decode("MQAWIA==") : StringDecoder.Decoder.Decode("MAAWIA==")) + model.Deferred + StringDecoder.Decoder.Decode("FiA=");
+            model.Expansion = model.IpTaskMode + StringDecoder.Decoder.Decode("FiA=") + (model.IsUserPwdMD5 ? StringDecoder.Decoder.Decode("MQAWIA==") : StringDecoder.Decoder.Decode("MAAWIA==")) + model.Deferred + StringDecoder.Decoder.Decode("FiA=");
             // SystemMD5 becomes the fourth part, read back as Param[3].
             model.Expansion = model.Expansion + model.SystemMD5 + StringDecoder.Decoder.Decode("FiA=");
             // Added by name and type rather than through a SqlParameter object. The value is the
@@ -72,10 +72,9 @@ namespace Stat.DataAccess {
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABTAHQAYQB0AA=="), SqlDbType.NVarChar)).Value = model.Stat;
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABXAGUAYgBDAG8AcAB5AA=="), SqlDbType.NVarChar)).Value = model.WebCopy;
             cmd.Parameters.Add(new SqlParameter(StringDecoder.Decoder.Decode("QABTAGgAbwB3AEkARAA="), SqlDbType.Int)).Value = model.ShowID;
-            // Same packing as Insert, appended to the model's current Expansion. On a model loaded
-            // by LoadFromDataRow, Expansion already holds the stored text plus the appended
-            // suffix.
-            model.Expansion = model.Expansion + model.IpTaskMode + StringDecoder.Decoder.Decode("FiA=") + (model.IsUserPwdMD5 ? StringDecoder.Decoder.Decode("MQAWIA==") : StringDecoder.Decoder.Decode("MAAWIA==")) + model.Deferred + StringDecoder.Decoder.Decode("FiA=");
+            // Same packing as Insert, replacing the model's current Expansion. On a model loaded
+            // by LoadFromDataRow, the stored text plus the appended suffix is discarded here.
+            model.Expansion = model.IpTaskMode + StringDecoder.Decoder.Decode("FiA=") + (model.IsUserPwdMD5 ? StringDecoder.Decoder.Decode("MQAWIA==") : StringDecoder.Decoder.Decode("MAAWIA==")) + model.Deferred + StringDecoder.Decoder.Decode("FiA=");
             model.Expansion = model.Expansion + model.SystemMD5 + StringDecoder.Decoder.Decode("FiA=");
             cmd.Parameters.Add(StringDecoder.Decoder.Decode("QABlAHgAcABhAG4AcwBpAG8AbgA="), SqlDbType.NText).Value = model.Expansion;
             return SQLHelper.TryExecute(cmd);
