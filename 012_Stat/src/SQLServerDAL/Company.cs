@@ -131,10 +131,10 @@ namespace Stat.SQLServerDAL
             parameters[0].Value = model.ID;
             // Unlike Message, null strings are not replaced with an empty string here, so the
             // procedure may receive null values.
-            parameters[1].Value = model.About;
-            parameters[2].Value = model.Product;
-            parameters[3].Value = model.Contacts;
-            parameters[4].Value = model.Advertise;
+            parameters[1].Value = (object)model.About ?? DBNull.Value;
+            parameters[2].Value = (object)model.Product ?? DBNull.Value;
+            parameters[3].Value = (object)model.Contacts ?? DBNull.Value;
+            parameters[4].Value = (object)model.Advertise ?? DBNull.Value;
             parameters[5].Value = model.IsPass;
             parameters[6].Value = model.IsTop;
             return parameters;
