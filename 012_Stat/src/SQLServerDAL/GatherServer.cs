@@ -140,6 +140,7 @@ namespace Stat.SQLServerDAL
             // A leading "0" turns an empty speed into 0, e.g. "abc|||" plus "|||" gives parts
             // "abc", "", "", "" and Speed 0; "abc|||25|||" gives Speed 25.
             service.Speed = Convert.ToInt32("0" + expan[1]);
+            service.Expansion = expan[0];
             return service;
         }
 
