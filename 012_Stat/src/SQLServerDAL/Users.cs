@@ -164,19 +164,24 @@ namespace Stat.SQLServerDAL
             string condition = "UserGroup=" + usersModel.UserGroup;
             if (usersModel.UserId > 0)
             {
-                condition += " and (UserId = " +usersModel.UserId+"%'";
+                condition += " and UserId = " + usersModel.UserId;
             }
+            string search = "";
             if (usersModel.UserName != null && usersModel.UserName.Length > 0)
             {
-                condition += " and (UserName like '%" + usersModel.UserName.Replace("'", "''") + "%'";
+                search += " or UserName like '%" + usersModel.UserName.Replace("'", "''") + "%'";
             }
             if (usersModel.UserQQ != null && usersModel.UserQQ.Length > 0)
             {
-                condition += " or UserQQ like '%" + usersModel.UserQQ.Replace("'", "''") + "%'";
+                search += " or UserQQ like '%" + usersModel.UserQQ.Replace("'", "''") + "%'";
             }
             if (usersModel.UserEmail != null && usersModel.UserEmail.Length > 0)
             {
-                condition += " or UserEmail like '%" + usersModel.UserEmail.Replace("'", "''") + "%')";
+                search += " or UserEmail like '%" + usersModel.UserEmail.Replace("'", "''") + "%'";
+            }
+            if (search.Length > 0)
+            {
+                condition += " and (" + search.Substring(4) + ")";
             }
 
             string order = "UserId";
