@@ -39,9 +39,9 @@ namespace Stat.SQLServerDAL
             string _Where = "a.webid in(" + (_power.Length == 0 ? "0" : _power) + ")";
 
             int iRec = 0;
-            // Sort type 1 on b.pvCount and page index fixed at 1, so only the first page is
-            // returned whatever pageInfo.PageIndex holds.
-            IList<Stat.Model.WebSites> _lsUsers = WebSites.GetList(JPageIndex.ProGetList.GetFromDataTable(_tableName, _Cells, _Where, "b.pvCount", 1, pageInfo.PageSize, 1, ref iRec, "Stat_PageIndex", SqlHelper.ConnectionStringMaster));
+            // Sort type 1 on b.pvCount; the page returned is the one pageInfo.PageIndex
+            // holds.
+            IList<Stat.Model.WebSites> _lsUsers = WebSites.GetList(JPageIndex.ProGetList.GetFromDataTable(_tableName, _Cells, _Where, "b.pvCount", 1, pageInfo.PageSize, pageInfo.PageIndex, ref iRec, "Stat_PageIndex", SqlHelper.ConnectionStringMaster));
             pageInfo.RecordCount = iRec;
             return _lsUsers;
         }
