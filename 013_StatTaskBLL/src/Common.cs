@@ -101,7 +101,7 @@ namespace Stat.Task.BLL
         public static bool TaskDay(Stat.Model.StatInfo model)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwARABhAHkAXwA=") + model.StartTime.ToShortDateString() + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwARABhAHkAXwA=") + model.StartTime.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
             string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=");
             if (DayTask.TaskDay(model))
             {
@@ -136,7 +136,7 @@ namespace Stat.Task.BLL
                 else
                 {
 
-                    string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString() + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
+                    string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
                     string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=") + ProName;
                     logContent += AG2BfTD.AG2BfTD("IABlAHIAcgBvAHIAAf8NAAoA");
                     System.IO.File.AppendAllText(logPath, logContent);
@@ -152,7 +152,7 @@ namespace Stat.Task.BLL
         public static bool TaskHour(Stat.Model.StatInfo model)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASABvAHUAcgBfAA==") + model.StartTime.ToShortDateString() + AG2BfTD.AG2BfTD("XwA=") + model.StartTime.Hour + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASABvAHUAcgBfAA==") + model.StartTime.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("XwA=") + model.StartTime.Hour + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
             string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=");
             if (DayTask.TaskHour(model))
             {
@@ -178,7 +178,7 @@ namespace Stat.Task.BLL
         public static void SaveItemLog(string taskName, DateTime dt)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAA==") + dt.ToShortDateString() + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAA==") + dt.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
             string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=") + dt.ToShortDateString() + AG2BfTD.AG2BfTD("IAA=") + taskName + AG2BfTD.AG2BfTD("IABGAGkAbgBpAHMAaAAB/w0ACgANAAoA");
             System.IO.File.AppendAllText(logPath, logContent);
 
@@ -191,7 +191,7 @@ namespace Stat.Task.BLL
             // hour.
             if (System.DateTime.Now.Minute % 10 == 0)
             {
-                string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString() + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
+                string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
                 string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToShortTimeString() +AG2BfTD.AG2BfTD("SQBQACAAVABhAHMAawAgAFMAdABhAHIAdAAB/w0ACgANAAoA");
                 System.IO.File.AppendAllText(logPath, logContent);
             }
