@@ -51,12 +51,12 @@ namespace Stat.Task.DAL
                     p[2].Value = model.StartTime.Month;
                     p[3].Value = model.StartTime.Day;
                     p[4].Value = model.StartTime.Hour;
-                    p[5].Value = list[0].PvCount;
-                    p[6].Value = list[0].IpCount;
-                    p[7].Value = list[0].UvCount;
-                    p[8].Value = list[0].NuvCount;
-                    p[9].Value = list[0].TimCount;
-                    p[10].Value = list[0].OtimCount;
+                    p[5].Value = list[i].PvCount;
+                    p[6].Value = list[i].IpCount;
+                    p[7].Value = list[i].UvCount;
+                    p[8].Value = list[i].NuvCount;
+                    p[9].Value = list[i].TimCount;
+                    p[10].Value = list[i].OtimCount;
                     // The table name is sent as a parameter value, e.g. a StartTime in 2016 sends
                     // the decoded prefix followed by 2016.
                     p[11].Value = GlobalConfigHelp.ConfigHelper.DecodeString("UwB0AGEAdABfAFYAaQBlAHcASABvAHUAcgBfAA==") + model.StartTime.Year;
