@@ -69,7 +69,15 @@ namespace Stat.Task.DAL
 
             // Switches to the database named inside the connection string, which GetDatabaseName
             // extracts.
-            myCommand.Connection.ChangeDatabase(GetDatabaseName(conn));
+            try
+            {
+                myCommand.Connection.ChangeDatabase(GetDatabaseName(conn));
+            }
+            catch
+            {
+                myConn.Close();
+                throw;
+            }
 
 
             try
