@@ -2,9 +2,9 @@
  * Decides whether the two databases are reachable and stores the answer in the static
  * IsDataBaseReady flag. One overload opens and closes a SqlConnection to each configured database.
  * The other only tries a TCP connect to each host and port, with a two-second limit per host.
- * ConnValidate starts an asynchronous connect and waits on a static event that CallBackMethod
- * sets, and the outcome comes back in a static flag. Each call therefore resets that shared state
- * before it starts.
+ * ConnValidate starts an asynchronous connect and waits on an event that CallBackMethod
+ * sets, and the outcome comes back in a flag. Both belong to that one call, so a late callback
+ * or a parallel probe cannot change its answer.
  */
 using System;
 using System.Net.Sockets;
@@ -17,16 +17,17 @@ namespace Stat.Task.DAL
     public class TaskConfig
     {
         /// <summary>
-        /// CallBackMethod writes this and ConnValidate reads it once the event has been signalled.
-        /// </summary>
-        static bool _isSuccess = false;
-
-        /// <summary>
         /// Holds any exception caught in the callback; each ConnValidate clears it, and nothing in
         /// this class reads it.
         /// </summary>
         static Exception asyncException = null;
-        static ManualResetEvent connectDone = new ManualResetEvent(false);
+
+        private class ProbeState
+        {
+            public TcpClient Client;
+            public ManualResetEvent Done = new ManualResetEvent(false);
+            public bool Success;
+        }
 
         static bool _IsDataBaseReady;
 
@@ -103,17 +104,17 @@ namespace Stat.Task.DAL
         public static bool ConnValidate(string host, int port, int timeoutMSec)
         {
             bool _rtn = false;
-            // The reset must come before BeginConnect; otherwise a Set left over from the previous
-            // call would let WaitOne return at once.
-            connectDone.Reset();
+            // Each call waits on its own event, so a Set from an earlier probe cannot end this wait.
             asyncException = null;
             TcpClient useTcpClient = new TcpClient();
-            useTcpClient.BeginConnect(host, port, new AsyncCallback(CallBackMethod), useTcpClient);
+            ProbeState state = new ProbeState();
+            state.Client = useTcpClient;
+            useTcpClient.BeginConnect(host, port, new AsyncCallback(CallBackMethod), state);
             // On timeout WaitOne returns false and the method returns false, even if the connect
             // completes later.
-            if (connectDone.WaitOne(timeoutMSec, false))
+            if (state.Done.WaitOne(timeoutMSec, false))
             {
-                if (_isSuccess)
+                if (state.Success)
                 {
                     _rtn = true;
                     // Closes the socket of a successful probe; the TcpClient itself is closed
@@ -127,26 +128,27 @@ namespace Stat.Task.DAL
 
         private static void CallBackMethod(IAsyncResult asyncSource)
         {
+            ProbeState state = asyncSource.AsyncState as ProbeState;
             try
             {
-                _isSuccess = false;
-                TcpClient t = asyncSource.AsyncState as TcpClient;
+                state.Success = false;
+                TcpClient t = state.Client;
                 // EndConnect throws when the connect failed, and the catch turns that into false;
                 // the finally signals the waiting caller in every outcome.
                 if (t.Client != null)
                 {
                     t.EndConnect(asyncSource);
-                    _isSuccess = true;
+                    state.Success = true;
                 }
             }
             catch (Exception ex)
             {
-                _isSuccess = false;
+                state.Success = false;
                 asyncException = ex;
             }
             finally
             {
-                connectDone.Set();
+                state.Done.Set();
             }
 
         }
