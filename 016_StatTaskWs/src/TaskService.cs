@@ -288,9 +288,9 @@ namespace Stat.Task.Ws
                 {
                     return 0;
                 }
-                // Reading this property prunes the list: threads whose ThreadState equals Stopped
+                // Reading this property prunes the list: threads whose ThreadState includes Stopped
                 // are removed before counting.
-                poolDay.RemoveAll(t => t.ThreadState == ThreadState.Stopped);
+                poolDay.RemoveAll(t => (t.ThreadState & ThreadState.Stopped) != 0);
                 return poolDay == null ? 0 : poolDay.Count;
             }
         }
@@ -303,7 +303,7 @@ namespace Stat.Task.Ws
                     return 0;
                 }
                 // Same pruning for poolHour.
-                poolHour.RemoveAll(t => t.ThreadState == ThreadState.Stopped);
+                poolHour.RemoveAll(t => (t.ThreadState & ThreadState.Stopped) != 0);
                 return poolHour == null ? 0 : poolHour.Count;
             }
         }
