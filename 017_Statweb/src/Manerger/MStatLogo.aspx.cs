@@ -34,7 +34,7 @@ namespace Stat.web.Manerger {
                     try {
                         fileUpload.SaveAs(p.Server.MapPath("../img/" + newfilename));
                     } catch (System.Exception exc) {
-                        Response.Write("<script>alert('错误：" + exc.Message.ToString() + "');</script>");
+                        Response.Write("<script>alert('错误：" + HttpUtility.JavaScriptStringEncode(exc.Message) + "');</script>");
                         return null;
                     }
                 } else {
