@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -130,6 +131,24 @@ namespace Stat.Tests
             Assert.Contains("操作成功", list.Submit("btnEditSave"));
             list.Open("Manerger/MWebConfig.aspx").Click("<td>", "修改");
             Assert.Contains("\n" + foot + "</textarea>", list.Html);
+            // 第二条设置的修改页显示它自己的内容
+            string name = NewName("sys");
+            using (SqlConnection c = new SqlConnection(WebSiteFixture.Master))
+            {
+                c.Open();
+                SqlCommand cmd = new SqlCommand("INSERT INTO Stat_System (WebName, expansion) SELECT @n, expansion FROM Stat_System WHERE ID = 1; SELECT MAX(ID) FROM Stat_System WHERE WebName = @n", c);
+                cmd.Parameters.AddWithValue("@n", name);
+                int id = Convert.ToInt32(cmd.ExecuteScalar());
+                try
+                {
+                    Assert.Contains("value=\"" + name + "\"", b.Get("Manerger/MWebConfig.aspx?id=" + id));
+                }
+                finally
+                {
+                    cmd.CommandText = "DELETE FROM Stat_System WHERE WebName = @n";
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
 
         [Fact]

@@ -39,7 +39,7 @@ namespace Stat.web.Manerger
 			{
 				if (id > 0)
 				{
-					editBox(1);
+					editBox(id);
 				}
 				else
 				{
@@ -52,7 +52,7 @@ namespace Stat.web.Manerger
 			pnWebList.Visible = false;
 			pnEditWeb.Visible = true;
 			hdfId.Value = id.ToString();
-			var list = Stat.BLL.Systems.Get();
+			var list = Stat.BLL.Systems.Get(id);
 			if (list.Count > 0)
 			{
 				pnBtnUpLoad.Visible = false;
