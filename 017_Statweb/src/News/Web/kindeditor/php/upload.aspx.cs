@@ -18,7 +18,7 @@ namespace News.Web.kindeditor.php
         protected void Page_Load(object sender, EventArgs e)
         {
             string sPath = Server.MapPath("../../upfile");
-            HttpPostedFile imgFile = Request.Files[0];
+            HttpPostedFile imgFile = Request.Files.Count > 0 ? Request.Files[0] : null;
             string fileName = FileUpImg(sPath, imgFile, "ver");
             if (string.IsNullOrEmpty(fileName))
             {
@@ -70,7 +70,7 @@ namespace News.Web.kindeditor.php
                 string oExtension = Path.GetExtension(imgFile.FileName);
                 // 检查文件扩展名是否合法
 
-                if (ext_arr.IndexOf(oExtension.ToLower()) >= 0)
+                if (Array.IndexOf(ext_arr.Split('|'), oExtension.ToLower()) >= 0)
                 {
                     // 控制上传文件大小
                     if (imgFile.ContentLength > img_MaxSize)
@@ -100,7 +100,7 @@ namespace News.Web.kindeditor.php
                     }
                     catch (Exception ex)
                     {
-                        HttpContext.Current.Response.Write("<script>alert('错误：" + ex.Message.ToString() + "');</script>");
+                        HttpContext.Current.Response.Write("<script>alert('错误：" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
                         return null;
                     }
 
