@@ -28,14 +28,14 @@ namespace Stat.web.v
         private void GetSiteInfo()
         {
 
-            statModel.GatherID = Website.GatherServerID;
-            // A site id below 1 means no real site was found; Response.End stops the page before
-            // any figures are loaded.
-            if (Website.WebId < 1)
+            // A missing site or a site id below 1 means no real site was found; Response.End stops
+            // the page before any figures are loaded.
+            if (Website == null || Website.WebId < 1)
             {
                 Stat.Plugin.Common.Alert_Top("您查看的站点不存在！", "../");
                 Response.End();
             }
+            statModel.GatherID = Website.GatherServerID;
         }
         private void GetGuaiKuang()
         {
