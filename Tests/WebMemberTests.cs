@@ -214,6 +214,7 @@ namespace Stat.Tests
             string name = NewName("mem");
             Browser b = Member(name);
             WebForm form = new WebForm(b, "v/MemberCenter.aspx");
+            Assert.DoesNotContain("pass123", form.Html);
             Assert.Contains("旧密码输入错误", form.Submit("btnSaveUserInfo", "txtOldPWD", "wrong", "txtUserPWD1", "new456", "txtUserPWD2", "new456"));
             Assert.Contains("修改成功", form.Open("v/MemberCenter.aspx").Submit("btnSaveUserInfo", "txtOldPWD", "pass123", "txtUserPWD1", "new456", "txtUserPWD2", "new456"));
             b.Get("v/logout.aspx");

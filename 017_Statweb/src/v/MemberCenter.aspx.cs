@@ -45,7 +45,7 @@ namespace Stat.web.v
             {
                 txtUserName.Text = model.UserName;
                 txtUserName.Enabled = false;
-                hdfOldPWD.Value = model.UserPwd;
+                hdfOldPWD.Value = string.Empty;
                 hdfUserId.Value = model.UserId.ToString();
                 txtUEmail.Text = model.UserEmail;
                 txtUQQ.Text = model.UserQQ;
@@ -85,7 +85,8 @@ namespace Stat.web.v
                 oldPwd = Stat.Plugin.Common.MD5(oldPwd);
             }
             bool boo = false;
-            if (oldPwd.ToUpper() == hdfOldPWD.Value.Trim().ToUpper())
+            Stat.Model.Users stored = Stat.BLL.Users.GetUserInfo(UserId);
+            if (stored != null && stored.UserPwd != null && oldPwd.ToUpper() == stored.UserPwd.Trim().ToUpper())
             {
                 boo = true;
             }
