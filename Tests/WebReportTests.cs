@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Stat.Tests
@@ -42,6 +43,7 @@ namespace Stat.Tests
             Assert.Contains("昨日</td><td>0</td><td>0</td><td>0</td>", main);
             string today = DateTime.Today.Year + "年" + DateTime.Today.Month + "月" + DateTime.Today.Day + "日";
             Assert.Contains(today, b.Get("v/Timeflux.aspx?wid=" + wid));
+            Assert.Contains(today, b.Get("v/" + Regex.Match(main, "href=\"([^\"]*)\">最近30天").Groups[1].Value));
             string yesterday = b.Get("v/Timeflux.aspx?wid=" + wid + "&st=" + Day(DateTime.Today.AddDays(-1)) + "&et=" + Day(DateTime.Today));
             Assert.DoesNotContain(today, yesterday);
             Assert.DoesNotContain("0年0月0日", yesterday);

@@ -14,13 +14,11 @@ namespace Stat.web.v
         protected System.Web.UI.WebControls.Literal ltr_AD_Panel;
         protected void Page_Load(object sender, EventArgs e)
         {
-            // The month runs from the 1st to the day before the 1st of next month, so on any day
-            // in March firstday is March 1 and lastday is March 31.
+            // The month runs from the 1st up to the 1st of next month, so on any day in March
+            // firstday is March 1 and lastTime is April 1.
             DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
             string firstday = dt.ToShortDateString();
             DateTime lastTime = dt.AddMonths(1);
-            DateTime lastdt = lastTime.AddDays(-1);
-            string lastday = lastdt.ToShortDateString();
             // All report links below carry this site id unchanged, so a missing or bad wid gives
             // links that hold whatever Rq_Int returned.
             webid = Stat.Plugin.Common.Rq_Int("wid");
@@ -32,8 +30,8 @@ namespace Stat.web.v
             model.YdTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + DateTime.Now.AddDays(-1).ToShortDateString() + "&et=" + DateTime.Now.ToShortDateString();
             model.N7dTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + DateTime.Now.AddDays(-7).ToShortDateString() + "&et=" + DateTime.Now.ToShortDateString();
             // Going back 29 days keeps today inside the window, giving 30 calendar days in all.
-            model.N30dTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + DateTime.Now.AddDays(-29).ToShortDateString() + "&et=" + DateTime.Now.ToShortDateString();
-            model.MdTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + firstday + "&et=" + lastday;
+            model.N30dTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + DateTime.Now.AddDays(-29).ToShortDateString() + "&et=" + DateTime.Now.AddDays(1).ToShortDateString();
+            model.MdTimePara = "Timeflux.aspx?wid=" + webid + "&st=" + firstday + "&et=" + lastTime.ToShortDateString();
 
             model.Hour = "Hour.Aspx?wid=" + webid;
             model.Online = "Online.aspx?wid=" + webid;
