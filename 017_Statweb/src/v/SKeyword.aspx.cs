@@ -42,7 +42,7 @@ namespace Stat.web.v
 
             if (null != listItem && (listItem.Count > 1))
             {
-                string url = "wid=" + statModel.WebID + "&st=" + statModel.StartTime.ToShortDateString() + "&et=" + statModel.EndTime.ToShortDateString() + "&e=" + statModel.EngineId + "&k=" + statModel.EngineKeyWord;
+                string url = "wid=" + statModel.WebID + "&st=" + statModel.StartTime.ToShortDateString() + "&et=" + statModel.EndTime.ToShortDateString() + "&e=" + statModel.EngineId + "&k=" + Server.UrlEncode(statModel.EngineKeyWord);
                 LtrKeywordPageIndex.Text = JPageIndex.GetIndex.Get(listItem.Count, pageModel.PageIndex, pageModel.PageSize, url, 1, 0, 1, 7);
                 Response.Flush();
             }
