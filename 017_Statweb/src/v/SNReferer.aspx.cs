@@ -72,7 +72,7 @@ namespace Stat.web.v
 
             if (viewsplist != null && viewsplist.Count > 0)
             {
-                string url = "wid=" + statModel.WebID + "&ip=" + statModel.IP + "&fUrl=" + statModel.LastUrl;
+                string url = "wid=" + statModel.WebID + "&ip=" + HttpUtility.UrlEncode(statModel.IP) + "&fUrl=" + HttpUtility.UrlEncode(statModel.LastUrl);
                 LtrOnRefererPageIndex.Text = JPageIndex.GetIndex.Get(viewsplist.Count, pageModel.PageIndex, pageModel.PageSize, url, 1, 0, 1, 5);
                 Response.Flush();
             }
