@@ -16,7 +16,7 @@ namespace Stat.web.v
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Request.Url.ToString().ToLower().IndexOf("/statcode.aspx") > 0)
+            if (Request.FilePath.ToLower().EndsWith("/statcode.aspx"))
             {
                 return;
             }
