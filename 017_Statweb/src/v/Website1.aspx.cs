@@ -54,6 +54,11 @@ namespace Stat.web.v
             model.ShowStype = Stat.Plugin.Common.Rq("ShowStype");
             if (model.WebId > 0)
             {
+                if (!security.IsOperateWebSite(model.WebId))
+                {
+                    Stat.Plugin.Common.Alert("您的操作权限不足！");
+                    return;
+                }
                 if (Stat.BLL.WebSites.Edit(model))
                 {
                     removeCache.RemoveWebsiteCache(model.WebId);
