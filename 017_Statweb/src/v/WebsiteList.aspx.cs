@@ -16,7 +16,7 @@ namespace Stat.web.v
 {
     public partial class WebsiteList : System.Web.UI.Page
     {
-        private PageInfo pageModel = new PageInfo(100);
+        private PageInfo pageModel = new PageInfo(10);
         private SearchInfo searchModel = new SearchInfo();
         private Stat.Security.ISecurity security = DataFatory.CreateSecurity();
         protected void Page_Load(object sender, EventArgs e)
@@ -33,7 +33,7 @@ namespace Stat.web.v
             IList<Stat.Model.WebSites> LtrList = new List<Stat.Model.WebSites>();
             if (list != null && list.Count > 0)
             {
-                int index = (pageModel.PageIndex - 1) * 10;
+                int index = 0;
                 for (int i = index; i < index + 10; i++)
                 {
                     if (i >= list.Count) break;
