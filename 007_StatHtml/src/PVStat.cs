@@ -62,7 +62,7 @@ namespace Stat.Html
                             sb.Append(" <td align=\"center\" height=\"23\">" + i + "</td>");
                         }
 
-                        sb.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(Convert.ToString(dt.Rows[i][1])) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(Convert.ToString(dt.Rows[i][1])) + "</strong></a></td>");
+                        sb.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(Convert.ToString(dt.Rows[i][1])) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(Convert.ToString(dt.Rows[i][1])) + "</strong></a></td>");
                         sb.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt.Rows[i][2] + "</strong></span></td>");
                         sb.Append(" <td align=\"left\" ><span class=\"red14\">" + ShowToday(dt.Rows[i][3].ToString()) + "</span></td>");
                         sb.Append(" <td align=\"left\" ><span class=\"red14\">" + ShowToday(dt.Rows[i][4].ToString()) + "</span></td>");
@@ -134,7 +134,7 @@ namespace Stat.Html
                             sb.Append(" <td align=\"center\" height=\"23\">" + i + "</td>");
                         }
 
-                        sb.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(dt[i].Name) + "</strong></a></td>");
+                        sb.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(dt[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(dt[i].Name) + "</strong></a></td>");
                         sb.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt[i].PvCount + "</strong></span></td>");
                         sb.Append(" <td align=\"left\" ><img src=\"Images/bar4.gif\" height=\"10\" width=\"" + Convert.ToInt32(dt[i].Percent) + "\" />&nbsp;" +
                             dt[i].Percent.ToString("0.00") + "%</td>");

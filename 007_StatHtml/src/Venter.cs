@@ -70,7 +70,7 @@ namespace Stat.Html
                         sb.Append(" <td align=\"center\" height=\"23\">" + i + "</td>");
                     }
 
-                    sb.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(list[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(list[i].Name)) + "</strong></a></td>");
+                    sb.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(list[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(list[i].Name)) + "</strong></a></td>");
                     sb.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + list[i].PvCount + "</strong></span></td>");
                     sb.Append(" <td align=\"left\" ><span class=\"red14\">" + list[i].IpCount + "</span></td>");
                     sb.Append(" <td align=\"left\" ><span class=\"red14\">" + list[i].UvCount + "</span></td>");
@@ -108,7 +108,7 @@ namespace Stat.Html
                 {
                     sb.Append(" <td align=\"center\" height=\"23\">" + (i + 1) + "</td>");
                 }
-                sb.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(list[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(list[i].Name)) + "</strong></a></td>");
+                sb.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(list[i].Name) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(list[i].Name)) + "</strong></a></td>");
                 sb.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + list[i].PvCount + "</strong></span></td>");
                 sb.Append(" <td align=\"left\" ><img src=\"Images/bar4.gif\" height=\"10\" width=\"" + Convert.ToInt32(list[i].Percent).ToString("0.0") + "\" />&nbsp;" +
                     list[i].Percent.ToString("0.00") + "%</td>");

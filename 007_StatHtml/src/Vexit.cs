@@ -102,7 +102,7 @@ namespace Stat.Html
                     }
                     // The full URL goes into the link while the shortened text is shown; each is
                     // encoded for its own context.
-                    str.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(dt.Rows[i][1].ToString()) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt.Rows[i][1].ToString())) + "</strong></a></td>");
+                    str.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(dt.Rows[i][1].ToString()) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt.Rows[i][1].ToString())) + "</strong></a></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt.Rows[i][2] + "</strong></span></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\">" + dt.Rows[i][3] + "</span></td>");
                     str.Append(" <td align=\"left\" ><span class=\"red14\">" + dt.Rows[i][4] + "</span></td>");
@@ -172,7 +172,7 @@ namespace Stat.Html
                 {
                     str.Append(" <td align=\"center\" height=\"23\">" + (i + 1) + "</td>");
                 }
-                str.Append(" <td align=\"left\" ><a href=\"" + HttpUtility.HtmlAttributeEncode(dt.Rows[i][1].ToString()) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt.Rows[i][1].ToString())) + "</strong></a></td>");
+                str.Append(" <td align=\"left\" ><a href=\"" + Engine.GetHref(dt.Rows[i][1].ToString()) + "\" target=\"_blank\"><strong>" + HttpUtility.HtmlEncode(FormatName(dt.Rows[i][1].ToString())) + "</strong></a></td>");
                 str.Append(" <td align=\"left\" ><span class=\"red14\"><strong>" + dt.Rows[i][2] + "</strong></span></td>");
                 // The width attribute here keeps one decimal, e.g. "37.6", unlike the whole-number
                 // width in the wide layout.

@@ -24,7 +24,7 @@ namespace Stat.Html
                     sb.Append("   <td bgcolor=\"#e9f1fa\" width=\"120\" align=\"left\"><strong>I P</strong></td>");
                     sb.Append("   <td bgcolor=\"#e9f1fa\" width=\"120\" align=\"left\" ><strong>访问时间</strong></td>");
                     sb.Append("   <td bgcolor=\"#e9f1fa\" width=\"120\" align=\"left\" ><strong>停留时间</strong></td>");
-                    sb.Append("   <td bgcolor=\"#e9f1fa\" width=\"*\" align=\"left\" class=\"zdhh\"><strong>来源：<a href=\"" + HttpUtility.HtmlAttributeEncode(list[i].LastUrl) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(list[i].LastUrl) + "</a></strong></td>");
+                    sb.Append("   <td bgcolor=\"#e9f1fa\" width=\"*\" align=\"left\" class=\"zdhh\"><strong>来源：<a href=\"" + Engine.GetHref(list[i].LastUrl) + "\" target=\"_blank\">" + HttpUtility.HtmlEncode(list[i].LastUrl) + "</a></strong></td>");
                     sb.Append("  </tr>");
 
                     sb.Append("<tr bgcolor=\"#FFFFFF\" onmouseover=\"this.style.backgroundColor='#EEF3F9';\" onmouseout=\"this.style.backgroundColor='#FFFFFF';\">");
@@ -60,7 +60,7 @@ namespace Stat.Html
                         sb.Append(" <td align=\"left\" ><span >暂不显示</span></td>");
                     }
 
-                    sb.Append(" <td align=\"left\" class=\"zdhh\">访问：<a href=\"" + HttpUtility.HtmlAttributeEncode(list[i].CurrentUrl) + "\" target=\"_blank\"><span class=\"red14\">" + HttpUtility.HtmlEncode(list[i].CurrentUrl) + "</span></a></td>");
+                    sb.Append(" <td align=\"left\" class=\"zdhh\">访问：<a href=\"" + Engine.GetHref(list[i].CurrentUrl) + "\" target=\"_blank\"><span class=\"red14\">" + HttpUtility.HtmlEncode(list[i].CurrentUrl) + "</span></a></td>");
                     sb.Append("</tr>");
 
                     sb.Append("</table><br>");
