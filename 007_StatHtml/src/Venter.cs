@@ -100,7 +100,7 @@ namespace Stat.Html
             for (int i = st; i < et; i++)
             {
                 sb.Append("<tr bgcolor=\"#FFFFFF\" onmouseover=\"this.style.backgroundColor='#EEF3F9';\" onmouseout=\"this.style.backgroundColor='#FFFFFF';\">");
-                if (i < 4)
+                if (i < 3)
                 {
                     sb.Append(" <td align=\"center\" height=\"23\"><span class=\"red14\"><strong>" + (i + 1) + "</strong></span></td>");
                 }
