@@ -72,7 +72,7 @@ namespace Stat.web.v
             
             if (viewsplist != null && viewsplist.Rows.Count > 0)
             {
-                string url = "wid=" + statModel.WebID + "&ip=" + statModel.IP + "&pUrl=" + statModel.CurrentUrl;
+                string url = "wid=" + statModel.WebID + "&ip=" + HttpUtility.UrlEncode(statModel.IP) + "&pUrl=" + HttpUtility.UrlEncode(statModel.CurrentUrl);
                 LtrOnPagePageIndex.Text = JPageIndex.GetIndex.Get(viewsplist.Rows.Count, pageModel.PageIndex, pageModel.PageSize, url, 1, 0, 1, 6);
                 Response.Flush();
             }
