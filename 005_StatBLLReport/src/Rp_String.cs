@@ -61,10 +61,10 @@ namespace Stat.BLL.Report
                 }
             }
             // With only the totals row and at most one name row there is nothing to order;
-            // otherwise rows are sorted by PvCount, largest first.
+            // otherwise the name rows are sorted by PvCount, largest first, and the totals row stays first.
             if (list.Count > 2)
             {
-                list.Sort(delegate(StatItem x, StatItem y) { return Comparer<long>.Default.Compare(y.PvCount, x.PvCount); });
+                list.Sort(1, list.Count - 1, Comparer<StatItem>.Create(delegate(StatItem x, StatItem y) { return Comparer<long>.Default.Compare(y.PvCount, x.PvCount); }));
             }
             return list;
         }
