@@ -21,7 +21,8 @@ namespace Stat.BLL
             Func<List<ViewItem_Int>, string[,]> itemArr, Func<int, string> itemName)
         {
             string key = "V_" + name + "_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (HttpContext.Current.Cache.Get(key) == null)
+            object cached = HttpContext.Current.Cache.Get(key);
+            if (cached == null)
             {
                 List<StatItem> list = getList(model);
                 if (list == null || list.Count < 1)
@@ -41,7 +42,7 @@ namespace Stat.BLL
                 HttpContext.Current.Cache.Insert(key, list, null, DateTime.MaxValue, TimeSpan.FromSeconds(3), CacheItemPriority.Low, null);
                 return list;
             }
-            return (List<StatItem>)HttpContext.Current.Cache.Get(key);
+            return (List<StatItem>)cached;
         }
     }
 }

@@ -78,7 +78,8 @@ namespace Stat.BLL
         {
             string item = "V_Keyword_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime + "_" + model.EngineId + "_" + model.EngineKeyWord;
 
-            if (System.Web.HttpContext.Current.Cache.Get(item) == null)
+            object cached = System.Web.HttpContext.Current.Cache.Get(item);
+            if (cached == null)
             {
                 // Uses the same dal.GetList query as GetList; only the report shaping below
                 // differs.
@@ -96,7 +97,7 @@ namespace Stat.BLL
                 return statItem;
             }
 
-            return (List<StatItem>)System.Web.HttpContext.Current.Cache.Get(item);
+            return (List<StatItem>)cached;
         }
         #endregion
 

@@ -28,7 +28,8 @@ namespace Stat.BLL
         public static List<StatItem> Get(StatInfo model)
         {
             string s_key = "V_Enter_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (HttpContext.Current.Cache.Get(s_key) == null)
+            object cached = HttpContext.Current.Cache.Get(s_key);
+            if (cached == null)
             {
                 List<StatItem> list = dal.GetList(model);
                 if (list == null || list.Count < 1)
@@ -42,7 +43,7 @@ namespace Stat.BLL
                 HttpContext.Current.Cache.Insert(s_key, list, null, DateTime.MaxValue, TimeSpan.FromSeconds(3), CacheItemPriority.Low, null);
                 return list;
             }
-            return (List<StatItem>)HttpContext.Current.Cache.Get(s_key);
+            return (List<StatItem>)cached;
         }
     }
 }

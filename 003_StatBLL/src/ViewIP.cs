@@ -21,7 +21,8 @@ namespace Stat.BLL
         {
             //添加Cache
             string key = "V_IP_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (System.Web.HttpContext.Current.Cache.Get(key) == null)
+            object cached = System.Web.HttpContext.Current.Cache.Get(key);
+            if (cached == null)
             {
                 List<StatItem> list = new List<StatItem>();
                 if (list == null || list.Count < 1)
@@ -35,7 +36,7 @@ namespace Stat.BLL
             }
             else
             {
-                return (System.Collections.Generic.List<Stat.Model.StatItem>)System.Web.HttpContext.Current.Cache.Get(key);
+                return (System.Collections.Generic.List<Stat.Model.StatItem>)cached;
             }
         }
     }

@@ -22,7 +22,8 @@ namespace Stat.BLL
         {
             //添加Cache
             string key = "V_Language_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (System.Web.HttpContext.Current.Cache.Get(key) == null)
+            object cached = System.Web.HttpContext.Current.Cache.Get(key);
+            if (cached == null)
             {
                 List<StatItem> list;
                 list = dal.GetList(model);
@@ -39,7 +40,7 @@ namespace Stat.BLL
             }
             else
             {
-                return (System.Collections.Generic.List<Stat.Model.StatItem>)System.Web.HttpContext.Current.Cache.Get(key);
+                return (System.Collections.Generic.List<Stat.Model.StatItem>)cached;
             }
         }
     }

@@ -30,7 +30,8 @@ namespace Stat.BLL {
         public static List<StatItem> Get(StatInfo model)
         {
             string s_key = "V_Tele_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (HttpContext.Current.Cache.Get(s_key) == null)
+            object cached = HttpContext.Current.Cache.Get(s_key);
+            if (cached == null)
             {
                 List<StatItem> list = new List<StatItem>();
                 // The list starts empty, so this branch always runs.
@@ -53,7 +54,7 @@ namespace Stat.BLL {
             }
             else
             {
-                return (List<StatItem>)HttpContext.Current.Cache.Get(s_key);
+                return (List<StatItem>)cached;
             }
         }
     }

@@ -17,7 +17,8 @@ namespace Stat.BLL
         {
             string key = "V_Top_" + webid;
             IList<Stat.Model.ViewTop> model = new List<Stat.Model.ViewTop>();
-            if (System.Web.HttpContext.Current.Cache.Get(key) == null)
+            object cached = System.Web.HttpContext.Current.Cache.Get(key);
+            if (cached == null)
             {
                 model = dal.Get(webid);
                 System.Web.HttpContext.Current.Cache.Insert(key, model, null, System.DateTime.MaxValue, TimeSpan.FromSeconds(3), System.Web.Caching.CacheItemPriority.Low, null);
@@ -25,7 +26,7 @@ namespace Stat.BLL
             }
             else
             {
-                return (IList<Stat.Model.ViewTop>)System.Web.HttpContext.Current.Cache.Get(key);
+                return (IList<Stat.Model.ViewTop>)cached;
             }
         }
     }

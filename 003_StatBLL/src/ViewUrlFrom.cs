@@ -31,7 +31,8 @@ namespace Stat.BLL
         public static List<StatItem> Get(StatInfo model)
         {
             string s_key = "V_UrlFrom_" + model.WebID + "_" + model.StartTime + "_" + model.EndTime;
-            if (HttpContext.Current.Cache.Get(s_key) == null)
+            object cached = HttpContext.Current.Cache.Get(s_key);
+            if (cached == null)
             {
                 List<StatItem> list = dal.GetList(model);
                 // A null or empty summary falls back to the per-item detail rows.
@@ -58,7 +59,7 @@ namespace Stat.BLL
             else
             {
 
-                return (List<StatItem>)HttpContext.Current.Cache.Get(s_key);
+                return (List<StatItem>)cached;
             }
         }
     }

@@ -17,7 +17,8 @@ namespace Stat.Cache
         {
             // One entry is kept per ad position, keyed by the position number.
             string cacheName = "AD_" + Posit;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "AD.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -39,7 +40,7 @@ namespace Stat.Cache
                 // call.
                 return str;
             }
-            return HttpContext.Current.Cache.Get(cacheName).ToString();
+            return cached.ToString();
         }
         /// <summary>
         /// 获取图片友情链接缓存
@@ -49,7 +50,8 @@ namespace Stat.Cache
             // A null list is not cached, but an empty list is, so an empty result stays until the
             // FL.txt marker changes.
             string cacheName = "FL_IMG_" + num + "_" + cType;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -68,7 +70,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
         /// <summary>
         /// 获取图片和文字友情链接
@@ -78,7 +80,8 @@ namespace Stat.Cache
             // The key prefix FL_Txt_ differs only in case from GetText's FL_TXT. Cache keys are
             // case-sensitive, so these entries stay distinct.
             string cacheName = "FL_Txt_" + num + "_" + cType;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -95,7 +98,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
         /// <summary>
         /// 获取图片友情链接缓存
@@ -104,7 +107,8 @@ namespace Stat.Cache
         {
             // A position suffix separates these entries from the two-argument GetImg keys.
             string cacheName = "FL_IMG_" + num + "_" + cType + "_" + Position;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -121,7 +125,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
         /// <summary>
         /// 获取图片和文字友情链接
@@ -131,7 +135,8 @@ namespace Stat.Cache
             // No separator follows "Txt", so num 1 with cType 23 and num 12 with cType 3 produce
             // keys that differ only at the joins.
             string cacheName = "FL_IMG_Txt" + num + "_" + cType + "_" + Position;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -148,7 +153,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
 
         /// <summary>
@@ -158,7 +163,8 @@ namespace Stat.Cache
         public IList<FriendLink> GetImg_Play(int num, int cType, int Position)
         {
             string cacheName = "FL_Play" + num + "_" + cType + "_" + Position;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -175,7 +181,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
 
         /// <summary>
@@ -188,7 +194,8 @@ namespace Stat.Cache
             // No separator follows the prefix either. For example, num 12 and cType 3 give
             // FL_TXT12_3.
             string cacheName = "FL_TXT" + num + "_" + cType;
-            if (HttpContext.Current.Cache.Get(cacheName) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheName);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "FL.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -206,7 +213,7 @@ namespace Stat.Cache
                 }
                 return flList;
             }
-            return (IList<FriendLink>)HttpContext.Current.Cache.Get(cacheName);
+            return (IList<FriendLink>)cached;
         }
     }
 }

@@ -14,7 +14,8 @@ namespace Stat.Cache
         public IList<Model.Company> Get()
         {
             string cacheKey = "CompanyInfo";
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "Company.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -36,7 +37,7 @@ namespace Stat.Cache
                 }
                 return com;
             }
-            return (IList<Model.Company>)HttpContext.Current.Cache.Get(cacheKey);
+            return (IList<Model.Company>)cached;
         }
     }
 }

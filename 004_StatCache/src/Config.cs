@@ -68,7 +68,8 @@ namespace Stat.Cache
 
         private IList<Model.System> GetConfig()
         {
-            if (HttpContext.Current.Cache.Get("Config") == null)
+            object cached = HttpContext.Current.Cache.Get("Config");
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "Sys.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -94,7 +95,7 @@ namespace Stat.Cache
             }
             // The cast assumes the business layer returns a List; any other IList implementation
             // throws here.
-            return (List<Stat.Model.System>)HttpContext.Current.Cache.Get("Config");
+            return (List<Stat.Model.System>)cached;
         }
 
         public bool IsAllowUserLogin()

@@ -19,7 +19,8 @@ namespace Stat.Cache
             string cacheKey = "Navigate_" + s;
             // A null result from the business layer is returned without being cached, so the
             // database is queried again on the next call.
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "Navigate.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -41,7 +42,7 @@ namespace Stat.Cache
             }
             else
             {
-                return (IList<Model.Navigate>)HttpContext.Current.Cache.Get(cacheKey);
+                return (IList<Model.Navigate>)cached;
             }
         }
     }

@@ -15,7 +15,8 @@ namespace Stat.Cache
         public IList<Model.News> Get(int id)
         {
             string cacheKey = "News_" + id;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "News.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -33,7 +34,7 @@ namespace Stat.Cache
                 }
                 return news;
             }
-            return (IList<Model.News>)HttpContext.Current.Cache.Get(cacheKey);
+            return (IList<Model.News>)cached;
         }
 
         public IList<Model.News> Get(Model.News newsModel, ref PageInfo pageModel)

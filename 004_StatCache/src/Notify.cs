@@ -14,7 +14,8 @@ namespace Stat.Cache
         public IList<Model.Notify> Get(int id)
         {
             string cacheKey = "Notify_" + id;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 string fullPath = "/CacheTxt/" + "Notify.txt";
                 Methods.CreatFile(HttpContext.Current.Server.MapPath(fullPath));
@@ -32,7 +33,7 @@ namespace Stat.Cache
                 }
                 return notify;
             }
-            return (IList<Model.Notify>)HttpContext.Current.Cache.Get(cacheKey);
+            return (IList<Model.Notify>)cached;
         }
 
         public IList<Model.Notify> Get(Model.Notify notieModel, ref PageInfo pageModel)

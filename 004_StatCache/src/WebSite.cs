@@ -13,7 +13,8 @@ namespace Stat.Cache
         public Model.WebSites Get(int webid)
         {
             string cacheKey = "Website_" + webid;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 WebSites w = Stat.BLL.WebSites.GetWebSiteInfo(webid);
                 if (w != null)
@@ -22,12 +23,13 @@ namespace Stat.Cache
                 }
                 return w;
             }
-            return (Model.WebSites) HttpContext.Current.Cache.Get(cacheKey);
+            return (Model.WebSites)cached;
         }
         public IList<Model.WebsiteStructure> GetRuleList(int webID)
         {
             string cacheKey = "StatRole_" + webID;
-            if (HttpContext.Current.Cache.Get(cacheKey) == null)
+            object cached = HttpContext.Current.Cache.Get(cacheKey);
+            if (cached == null)
             {
                 IList<Model.WebsiteStructure> webRuleList = Stat.BLL.WebsiteStructure.GetRuleList(webID);
                 // The rule list is cached without any null check. Cache.Insert throws on a null
@@ -36,7 +38,7 @@ namespace Stat.Cache
                 return webRuleList;
             }
 
-            return (IList<Model.WebsiteStructure>)HttpContext.Current.Cache.Get(cacheKey);
+            return (IList<Model.WebsiteStructure>)cached;
         }
     }
 }

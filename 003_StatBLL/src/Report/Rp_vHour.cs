@@ -18,7 +18,8 @@ namespace Stat.BLL.Report
 
             sKey = "Item_" + itemid + "_" + st + "_" + et;
 
-            if (HttpContext.Current.Cache.Get(sKey) == null)
+            object cached = HttpContext.Current.Cache.Get(sKey);
+            if (cached == null)
             {
  
                 retV = new List<Model.StatItem>();
@@ -56,7 +57,7 @@ namespace Stat.BLL.Report
                 return retV;
             }
 
-            return (List<Model.StatItem>)HttpContext.Current.Cache.Get(sKey);
+            return (List<Model.StatItem>)cached;
         }
 
 
