@@ -9,7 +9,6 @@
  */
 using System;
 using System.Data;
-using AG2BfTD = AdOHE3LltPbAw1Pl.a;
 
 namespace Stat.Task.BLL
 {
@@ -35,31 +34,31 @@ namespace Stat.Task.BLL
             // Each call allocates a new 19-element array and decodes every entry again, so a
             // caller may change the returned array without affecting later calls.
             string[] s = new string[19];
-            s[0] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcARQBuAGcAaQBuAGUAfABTAG8AaQBkAHwAc1EulVdbXE8aTnwAMgA=");
-            s[1] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQgByAG8AdwBzAGUAcgB8AEIAcgBhAG4ASQBkAHwAT23IiWhWXE8aTnwAMAA=");
-            s[2] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAUwB5AHMAdABlAG0AfABPAHAAcgBJAGQAfADNZFxP+3zfflxPGk58ADAA");
-            s[3] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAUgBlAHMAbwBsAHYAZQB8AFAAeABJAGQAfAAGUqiPh3NcTxpOfAAwAA==");
-            s[4] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQwBvAGwAdQBtAG4AfABDAG8ASQBkAHwAD2judlxPGk58ADAA");
-            s[5] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQwBvAG4AdABlAG4AdAB8AEMAdABJAGQAfACFUblbXE8aTnwAMAA=");
-            s[6] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAUwBvAGkAZAB8AFMAbwBpAGQAfABlZ++NBlJ7fFxPGk58ADAA");
-            s[7] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcATABhAG4AZwB1AGEAZwBlAHwATABhAG4AZwB8AO2LAIpcTxpOfAAwAA==");
-            s[8] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQwBvAGwAbwByAEQAZQBwAHQAaAB8AEMAbwBsAG8AcgBEAGUAcAB0AGgAfACcmHKCKI3PkVxPGk58ADAA");
-            s[9] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAUgBlAHQAdQByAG4AdQBzAGUAcgB8AFYAaQBlAHcAXwBBAGwAbwBuAGUAfADeVjRZh3NcTxpOfAAwAA==");
-            s[10] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcASgBhAHYAYQBBAHAAcABsAGUAdAB8AEkAcwBKAGEAdgBhAHwASgBhAHYAYQBBAHAAcABsAGUAdABcTxpOfAAwAA==");
-            s[11] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQwBsAHIAVgBlAHIAcwBpAG8AbgB8AE4AZQB0AEYAVwB8AAIwbgBlAHQAr3ODWFxPGk58ADAA");
-            s[12] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAQQBsAGUAeABhAHwASQBzAEEAbABlAHgAYQB8AEEAbABlAHgAYQBcTxpOfAAwAA==");
-            s[13] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcARABvAG0AYQBpAG4AfABEAG8AbQBhAGkAbgB8AGVn743fVw1UXE8aTnwAMQA=");
-            s[14] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAVQByAGwARgByAG8AbQB8AFUAcgBsAEYAcgBvAG0AfABlZ++NdZhil1xPGk58ADEA");
-            s[15] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAVQByAGwAUABhAGcAZQB8AFUAcgBsAFAAYQBnAGUAfADXU7+LdZhil1xPGk58ADEA");
-            s[16] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcASQBQAHwAaQBwAHwAv4vulUkAUABcTxpOfAAxAA==");
-            s[17] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcARQBuAHQAZQByAHwAVQByAGwAUABhAGcAZQB8AFF/2XplUeNTfAAxAA==");
-            s[18] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAFYAaQBlAHcAUAByAG8AdgBpAG4AYwBlAHwAQQBkAGQAcgB8AP1WtlsBd/1OfAAxAA==");
+            s[0] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcARQBuAGcAaQBuAGUAfABTAG8AaQBkAHwAc1EulVdbXE8aTnwAMgA=");
+            s[1] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQgByAG8AdwBzAGUAcgB8AEIAcgBhAG4ASQBkAHwAT23IiWhWXE8aTnwAMAA=");
+            s[2] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAUwB5AHMAdABlAG0AfABPAHAAcgBJAGQAfADNZFxP+3zfflxPGk58ADAA");
+            s[3] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAUgBlAHMAbwBsAHYAZQB8AFAAeABJAGQAfAAGUqiPh3NcTxpOfAAwAA==");
+            s[4] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQwBvAGwAdQBtAG4AfABDAG8ASQBkAHwAD2judlxPGk58ADAA");
+            s[5] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQwBvAG4AdABlAG4AdAB8AEMAdABJAGQAfACFUblbXE8aTnwAMAA=");
+            s[6] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAUwBvAGkAZAB8AFMAbwBpAGQAfABlZ++NBlJ7fFxPGk58ADAA");
+            s[7] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcATABhAG4AZwB1AGEAZwBlAHwATABhAG4AZwB8AO2LAIpcTxpOfAAwAA==");
+            s[8] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQwBvAGwAbwByAEQAZQBwAHQAaAB8AEMAbwBsAG8AcgBEAGUAcAB0AGgAfACcmHKCKI3PkVxPGk58ADAA");
+            s[9] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAUgBlAHQAdQByAG4AdQBzAGUAcgB8AFYAaQBlAHcAXwBBAGwAbwBuAGUAfADeVjRZh3NcTxpOfAAwAA==");
+            s[10] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcASgBhAHYAYQBBAHAAcABsAGUAdAB8AEkAcwBKAGEAdgBhAHwASgBhAHYAYQBBAHAAcABsAGUAdABcTxpOfAAwAA==");
+            s[11] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQwBsAHIAVgBlAHIAcwBpAG8AbgB8AE4AZQB0AEYAVwB8AAIwbgBlAHQAr3ODWFxPGk58ADAA");
+            s[12] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAQQBsAGUAeABhAHwASQBzAEEAbABlAHgAYQB8AEEAbABlAHgAYQBcTxpOfAAwAA==");
+            s[13] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcARABvAG0AYQBpAG4AfABEAG8AbQBhAGkAbgB8AGVn743fVw1UXE8aTnwAMQA=");
+            s[14] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAVQByAGwARgByAG8AbQB8AFUAcgBsAEYAcgBvAG0AfABlZ++NdZhil1xPGk58ADEA");
+            s[15] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAVQByAGwAUABhAGcAZQB8AFUAcgBsAFAAYQBnAGUAfADXU7+LdZhil1xPGk58ADEA");
+            s[16] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcASQBQAHwAaQBwAHwAv4vulUkAUABcTxpOfAAxAA==");
+            s[17] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcARQBuAHQAZQByAHwAVQByAGwAUABhAGcAZQB8AFF/2XplUeNTfAAxAA==");
+            s[18] = StringDecoder.DecodeString("UwB0AGEAdABfAFYAaQBlAHcAUAByAG8AdgBpAG4AYwBlAHwAQQBkAGQAcgB8AP1WtlsBd/1OfAAxAA==");
             return s;
         }
         public static string[] IP()
         {
             string[] s = new string[1];
-            s[0] = AG2BfTD.AG2BfTD("UwB0AGEAdABfAEkAcwBJAHAAVABhAHMAawB8AFMAdABhAHQAXwBJAHMASQBwAFQAYQBzAGsAXwBUAG8AdABhAGwAaQA=");
+            s[0] = StringDecoder.DecodeString("UwB0AGEAdABfAEkAcwBJAHAAVABhAHMAawB8AFMAdABhAHQAXwBJAHMASQBwAFQAYQBzAGsAXwBUAG8AdABhAGwAaQA=");
             return s;
         }
         #endregion
@@ -81,12 +80,12 @@ namespace Stat.Task.BLL
             {
                     // Unlike the day, hour and IP logs, this failure path has no date in it, so
                     // notes from every run accumulate in one file.
-                    string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAEUAUgBSAE8AUgAuAHQAeAB0AA==");
+                    string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAEUAUgBSAE8AUgAuAHQAeAB0AA==");
                     // The note holds the current time of day, the descriptor's label from index 2
                     // and the website id, joined with decoded separators.
-                    string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=") + taskName[2];
-                    logContent = logContent + AG2BfTD.AG2BfTD("IAB3AGUAYgBJAEQAGv8=") + model.WebID + AG2BfTD.AG2BfTD("DQAKAA==");
-                    logContent += AG2BfTD.AG2BfTD("IABFAFIAUgBPAFIAAf8NAAoADQAKAA==");
+                    string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + StringDecoder.DecodeString("IAA=") + taskName[2];
+                    logContent = logContent + StringDecoder.DecodeString("IAB3AGUAYgBJAEQAGv8=") + model.WebID + StringDecoder.DecodeString("DQAKAA==");
+                    logContent += StringDecoder.DecodeString("IABFAFIAUgBPAFIAAf8NAAoADQAKAA==");
                     System.IO.File.AppendAllText(logPath, logContent);
                     return false;
             }
@@ -101,8 +100,8 @@ namespace Stat.Task.BLL
         public static bool TaskDay(Stat.Model.StatInfo model)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwARABhAHkAXwA=") + model.StartTime.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
-            string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwARABhAHkAXwA=") + model.StartTime.ToShortDateString().Replace('/', '-') + StringDecoder.DecodeString("LgB0AHgAdAA=");
+            string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + StringDecoder.DecodeString("IAA=");
             if (DayTask.TaskDay(model))
             {
                 // Successes are written only for website ids that are multiples of 100: for ids
@@ -110,14 +109,14 @@ namespace Stat.Task.BLL
                 // that note carries no website id.
                 if (model.WebID % 100 == 0)
                 {
-                    logContent = logContent +  model.WebID + AG2BfTD.AG2BfTD("IABzAHUAYwBjAGUAZQBkAAH/DQAKAA==");
+                    logContent = logContent +  model.WebID + StringDecoder.DecodeString("IABzAHUAYwBjAGUAZQBkAAH/DQAKAA==");
                     System.IO.File.AppendAllText(logPath, logContent);
                 }
                 return true;
             }
             else
             {
-                logContent += AG2BfTD.AG2BfTD("IAAI/wlnGZXvi9FTH3VcUGJrAf8J/w0ACgA=");
+                logContent += StringDecoder.DecodeString("IAAI/wlnGZXvi9FTH3VcUGJrAf8J/w0ACgA=");
                 System.IO.File.AppendAllText(logPath, logContent);
                 return false;
             }
@@ -136,9 +135,9 @@ namespace Stat.Task.BLL
                 else
                 {
 
-                    string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
-                    string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=") + ProName;
-                    logContent += AG2BfTD.AG2BfTD("IABlAHIAcgBvAHIAAf8NAAoA");
+                    string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + StringDecoder.DecodeString("LgB0AHgAdAA=");
+                    string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + StringDecoder.DecodeString("IAA=") + ProName;
+                    logContent += StringDecoder.DecodeString("IABlAHIAcgBvAHIAAf8NAAoA");
                     System.IO.File.AppendAllText(logPath, logContent);
                     return false; 
                 }
@@ -152,20 +151,20 @@ namespace Stat.Task.BLL
         public static bool TaskHour(Stat.Model.StatInfo model)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASABvAHUAcgBfAA==") + model.StartTime.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("XwA=") + model.StartTime.Hour + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
-            string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwASABvAHUAcgBfAA==") + model.StartTime.ToShortDateString().Replace('/', '-') + StringDecoder.DecodeString("XwA=") + model.StartTime.Hour + StringDecoder.DecodeString("LgB0AHgAdAA=");
+            string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + StringDecoder.DecodeString("IAA=");
             if (DayTask.TaskHour(model))
             {
                 if (model.WebID % 100 == 0)
                 {
-                    logContent = logContent + model.WebID + AG2BfTD.AG2BfTD("IABzAHUAYwBjAGUAZQBkAAH/DQAKAA==");
+                    logContent = logContent + model.WebID + StringDecoder.DecodeString("IABzAHUAYwBjAGUAZQBkAAH/DQAKAA==");
                     System.IO.File.AppendAllText(logPath, logContent);
                 }
                 return true;
             }
             else
             {
-                logContent += AG2BfTD.AG2BfTD("IAAI/wlnGZXvi9FTH3VcUGJrAf8J/w0ACgA=");
+                logContent += StringDecoder.DecodeString("IAAI/wlnGZXvi9FTH3VcUGJrAf8J/w0ACgA=");
                 System.IO.File.AppendAllText(logPath, logContent);
                 return false;
             }
@@ -178,8 +177,8 @@ namespace Stat.Task.BLL
         public static void SaveItemLog(string taskName, DateTime dt)
         {
 
-            string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAA==") + dt.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
-            string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + AG2BfTD.AG2BfTD("IAA=") + dt.ToShortDateString() + AG2BfTD.AG2BfTD("IAA=") + taskName + AG2BfTD.AG2BfTD("IABGAGkAbgBpAHMAaAAB/w0ACgANAAoA");
+            string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwASQB0AGUAbQBfAA==") + dt.ToShortDateString().Replace('/', '-') + StringDecoder.DecodeString("LgB0AHgAdAA=");
+            string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToLongTimeString() + StringDecoder.DecodeString("IAA=") + dt.ToShortDateString() + StringDecoder.DecodeString("IAA=") + taskName + StringDecoder.DecodeString("IABGAGkAbgBpAHMAaAAB/w0ACgANAAoA");
             System.IO.File.AppendAllText(logPath, logContent);
 
         }
@@ -191,8 +190,8 @@ namespace Stat.Task.BLL
             // hour.
             if (System.DateTime.Now.Minute % 10 == 0)
             {
-                string logPath = System.IO.Directory.GetCurrentDirectory() + AG2BfTD.AG2BfTD("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + AG2BfTD.AG2BfTD("LgB0AHgAdAA=");
-                string logContent = AG2BfTD.AG2BfTD("YQB0ACAA") + System.DateTime.Now.ToShortTimeString() +AG2BfTD.AG2BfTD("SQBQACAAVABhAHMAawAgAFMAdABhAHIAdAAB/w0ACgANAAoA");
+                string logPath = System.IO.Directory.GetCurrentDirectory() + StringDecoder.DecodeString("XABUAGEAcwBrAEwAbwBnAFwASQBQAF8A") + System.DateTime.Now.ToShortDateString().Replace('/', '-') + StringDecoder.DecodeString("LgB0AHgAdAA=");
+                string logContent = StringDecoder.DecodeString("YQB0ACAA") + System.DateTime.Now.ToShortTimeString() +StringDecoder.DecodeString("SQBQACAAVABhAHMAawAgAFMAdABhAHIAdAAB/w0ACgANAAoA");
                 System.IO.File.AppendAllText(logPath, logContent);
             }
 

@@ -9,7 +9,6 @@
 using System.Collections.Generic;
 using System.Text;
 using Stat.Model;
-using AG2BfTD = AdOHE3LltPbAw1Pl.a;
 
 namespace Stat.Task.BLL
 {
@@ -126,12 +125,12 @@ namespace Stat.Task.BLL
         /// </summary>
         public static bool TaskDay(StatInfo model)
         {
-            List<StatItem> sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("RABhAHkA"), model);
+            List<StatItem> sql_1 = StatData.StatData_DayOrHour(StringDecoder.DecodeString("RABhAHkA"), model);
             return statTask.SaveData_Day(sql_1, model);
         }
         public static bool TaskHour(StatInfo model)
         {
-            List<StatItem> sql_1 = StatData.StatData_DayOrHour(AG2BfTD.AG2BfTD("SABvAHUAcgA="), model);
+            List<StatItem> sql_1 = StatData.StatData_DayOrHour(StringDecoder.DecodeString("SABvAHUAcgA="), model);
             return statTask.SaveData_Hour(sql_1, model);
 
         }

@@ -1,15 +1,15 @@
 /*
  * The decoder that 013's files call for their hidden strings. It is not in the tree, and the
- * strings stay hidden here: AG2BfTD returns its argument as it is (see the README).
+ * strings stay hidden here: DecodeString returns its argument as it is (see the README).
  */
-namespace AdOHE3LltPbAw1Pl
+namespace Stat.Task.BLL
 {
-    public static class a
+    public static class StringDecoder
     {
         /// <summary>
         /// 返回传入的字符串本身（不解码）
         /// </summary>
-        public static string AG2BfTD(string str)
+        public static string DecodeString(string str)
         {
             return str;
         }
