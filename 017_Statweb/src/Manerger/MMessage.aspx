@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="____.aspx.cs" Inherits="Stat.web.Manerger.MMessage" MasterPageFile="~/Manerger/Manger.Master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MMessage.aspx.cs" Inherits="Stat.web.Manerger.MMessage" MasterPageFile="~/Manerger/Manger.Master" %>
 <asp:Content ContentPlaceHolderID="cpMain" runat="server">
 <asp:Panel ID="pnWebList" runat="server">
 <asp:GridView ID="gvWebList" runat="server" AutoGenerateColumns="false" OnRowDataBound="gvWebList_RowDataBound" OnRowDeleting="gvWebList_RowDeleting" OnRowEditing="gvWebList_RowEditing">
