@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="___.aspx.cs" Inherits="Stat.web.v.STimeflux" MasterPageFile="~/v/ST.Master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Timeflux.aspx.cs" Inherits="Stat.web.v.STimeflux" MasterPageFile="~/v/ST.Master" %>
 <asp:Content ContentPlaceHolderID="cpNAV" runat="server"><%= Stat.Html.ViewNav.GetNavigation(statModel.WebID, statModel.StartTime, statModel.EndTime) %></asp:Content>
 <asp:Content ContentPlaceHolderID="cpMain" runat="server">
 <div><asp:Literal ID="LtrRp_Day" runat="server" /></div>
