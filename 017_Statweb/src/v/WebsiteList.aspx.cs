@@ -33,8 +33,7 @@ namespace Stat.web.v
             IList<Stat.Model.WebSites> LtrList = new List<Stat.Model.WebSites>();
             if (list != null && list.Count > 0)
             {
-                int index = 0;
-                for (int i = index; i < index + 10; i++)
+                for (int i = 0; i < pageModel.PageSize; i++)
                 {
                     if (i >= list.Count) break;
                     LtrList.Add(list[i]);
@@ -43,7 +42,7 @@ namespace Stat.web.v
             GvList.DataSource = LtrList;
             GvList.DataKeyNames = new string[] { "WebId" };
             GvList.DataBind();
-            LtrPageIndex.Text = JPageIndex.GetIndex.Get(pageModel.RecordCount, pageModel.PageIndex, 10, 0, 1, "");
+            LtrPageIndex.Text = JPageIndex.GetIndex.Get(pageModel.RecordCount, pageModel.PageIndex, pageModel.PageSize, 0, 1, "");
         }
         protected void GvList_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
