@@ -241,6 +241,9 @@ namespace Stat.Tests
             WebForm list = Edit(Find(new WebForm(b, "Manerger/Main.aspx"), "Manerger/MMessage.aspx", title), title, "btnEditSave", "rBtnIsPass", "1");
             Assert.Contains(title, AllPages(guest, "Message1.aspx"));
             Delete(list, title);
+            // 管理员在添加页写的留言也存下
+            string added = NewName("msg");
+            Delete(Add(b, "Manerger/MMessage.aspx", "txtTitle", added, "txtAuthor", "管理员", "contentMsg", "留言内容"), added);
         }
 
         [Fact]

@@ -97,6 +97,17 @@ namespace Stat.web.Manerger
                     Stat.Plugin.Common.Alert("修改失败！");
                 }
             }
+            else
+            {
+                if (Stat.BLL.Message.Insert(msgModel))
+                {
+                    Stat.Plugin.Common.Alert("添加成功！","?");
+                }
+                else
+                {
+                    Stat.Plugin.Common.Alert("添加失败！");
+                }
+            }
 
             removeCache.RemoveMessageCache();
         }
