@@ -648,6 +648,11 @@ BEGIN
     CALL Stat_MsgLoad('Stat_Navigate', 'IsPass', IsPass, 'IsTop DESC, ID DESC', Sum);
 END$$
 
+CREATE OR REPLACE PROCEDURE Stat_NavigateLoadByIstop(IN Sum INT, IN IsTop INT)
+BEGIN
+    CALL Stat_MsgLoad('Stat_Navigate', 'IsTop', IsTop, 'ID DESC', Sum);
+END$$
+
 -- ---------------------------------------------------------------------------------------------
 -- 新闻 Stat_News*
 -- ---------------------------------------------------------------------------------------------

@@ -40,6 +40,15 @@ namespace Stat.Tests
         }
 
         [Fact]
+        public void NavigateTopNoticesAreReadFromTheNavigateTable()
+        {
+            INavigate dal = factory.CreateNavigate();
+            string title = "schema-" + Guid.NewGuid().ToString("N");
+            Assert.True(dal.Insert(new Navigate { title = title, Author = "管理员", content = "导航", Source = "本站", IsPass = 1, IsTop = 1 }));
+            Assert.True(dal.Delete(dal.GetTop1(100, 1).Single(n => n.title == title).ID));
+        }
+
+        [Fact]
         public void PageIndexReturnsTheAskedPageOfTheFilteredSortedRowsAndTheirCount()
         {
             ILog log = factory.CreateLog();

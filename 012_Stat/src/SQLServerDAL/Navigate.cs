@@ -93,7 +93,7 @@ namespace Stat.SQLServerDAL
             paras[0].Value = Num;
             paras[1].Value = IsTop;
 
-            DataTable dataTable = SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringMaster, System.Data.CommandType.StoredProcedure, "Stat_MessageLoadByIstop", paras);
+            DataTable dataTable = SqlHelper.ExecuteDataTable(SqlHelper.ConnectionStringMaster, System.Data.CommandType.StoredProcedure, "Stat_NavigateLoadByIstop", paras);
 
             return GetList(dataTable);
         }
