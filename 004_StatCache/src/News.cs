@@ -39,9 +39,9 @@ namespace Stat.Cache
 
         public IList<Model.News> Get(Model.News newsModel, ref PageInfo pageModel)
         {
-            // The key covers sort type, page index and page size only. The filter fields of
-            // newsModel play no part, so two different filters on the same page share one entry.
-            string cacheKey = "News_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
+            // The key covers sort type, page index, page size and the filter fields of newsModel,
+            // so two different filters on the same page keep their own entries.
+            string cacheKey = "News_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize + "_" + newsModel.ID + "_" + newsModel.title + "_" + newsModel.Author + "_" + newsModel.IsPass + "_" + newsModel.IsTop;
             object cachedList = HttpContext.Current.Cache.Get(cacheKey);
             object cachedCount = HttpContext.Current.Cache.Get(cacheKey + "_RecordCount");
             if (cachedList == null || cachedCount == null)

@@ -38,9 +38,9 @@ namespace Stat.Cache
 
         public IList<Model.Notify> Get(Model.Notify notieModel, ref PageInfo pageModel)
         {
-            // Only sort type and paging make up the key. The filter in notieModel is ignored, so
-            // different filters share a cached page.
-            string cacheKey = "Notify_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize;
+            // Sort type, paging and the filter in notieModel make up the key, so different filters
+            // keep their own cached page.
+            string cacheKey = "Notify_" + pageModel.SortType + "_" + pageModel.PageIndex + "_" + pageModel.PageSize + "_" + notieModel.ID + "_" + notieModel.title + "_" + notieModel.Author + "_" + notieModel.IsPass + "_" + notieModel.IsTop;
             object cachedList = HttpContext.Current.Cache.Get(cacheKey);
             object cachedCount = HttpContext.Current.Cache.Get(cacheKey + "_RecordCount");
             if (cachedList == null || cachedCount == null)
