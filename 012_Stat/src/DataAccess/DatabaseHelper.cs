@@ -180,8 +180,8 @@ namespace DataAccess {
         /// </summary>
         /// <param name="strsql">Sql语句</param>
         public static Boolean TryExecuteQuery(string strsql) {
+            SqlCommand cmd = new SqlCommand();
             try {
-                SqlCommand cmd = new SqlCommand();
                 cmd.Connection = OpenConnection;
                 cmd.CommandType = CommandType.Text;
                 cmd.CommandText = strsql;
@@ -190,6 +190,7 @@ namespace DataAccess {
                 return true;
             }
             catch {
+                CloseCommand(cmd);
                 return false;
             }
         }
